@@ -1177,7 +1177,7 @@ namespace ValroVo
         private void backgroundWorkerCalibrate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Publish results
-            string sCalFile = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\ExampleVendor\\Drivers\\RFIDCalibrations.txt";
+            string sCalFile = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\Drivers\\RFIDCalibrations.txt";
 
             System.IO.StreamWriter sw;
             if (System.IO.File.Exists(sCalFile))

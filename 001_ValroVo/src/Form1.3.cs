@@ -76,8 +76,8 @@ namespace ValroVo
 			currentMsgMode = Form1.MsgMode.Unknown;
 
 			// Unhandled exceptions on the UI thread go to this handler, which is given the
-			// Drivers\Crashes folder under CommonApplicationData.
-			handler = new ThreadExceptionHandler( Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\Drivers\\Crashes");
+			// PTI\Crashes folder created below under CommonApplicationData.
+			handler = new ThreadExceptionHandler( Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\PTI\\Crashes");
 			Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(handler.Application_ThreadException);
 
 			formMoved = false;

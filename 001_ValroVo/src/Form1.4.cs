@@ -15,6 +15,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO.Pipes;
 using System.Management;
+using ValroVo.Classes;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -168,7 +169,7 @@ namespace ValroVo
                 // Per-printer settings live in an XML file named after the printer under the
                 // common application data folder. CreateXMLAndSave runs before lastWindowLocation
                 // is read, so that value comes from this file.
-                xmlLabelPrinter = new XMLLabelPrinter(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PELDELIN\Drivers\" + Properties.Settings.Default.PrinterName + ".xml", trace);
+                xmlLabelPrinter = new XMLLabelPrinter(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PTI\Drivers\" + Properties.Settings.Default.PrinterName + ".xml", trace);
                 xmlLabelPrinter.printerName = Properties.Settings.Default.PrinterName;
 				xmlLabelPrinter.CreateXMLAndSave();
 
@@ -266,7 +267,7 @@ namespace ValroVo
 								trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   Found CONNECTED Printer: " + Properties.Settings.Default.PrinterName);
 								trace.Flush();
 
-                                xmlLabelPrinter = new XMLLabelPrinter(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PELDELIN\Drivers\" + Properties.Settings.Default.PrinterName + ".xml", trace);
+                                xmlLabelPrinter = new XMLLabelPrinter(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\PTI\Drivers\" + Properties.Settings.Default.PrinterName + ".xml", trace);
                                 xmlLabelPrinter.printerName = Properties.Settings.Default.PrinterName;
                                 xmlLabelPrinter.CreateXMLAndSave();
 

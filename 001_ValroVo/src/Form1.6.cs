@@ -254,6 +254,7 @@ namespace ValroVo
                             if (delta > 0)
                             {
                                 printerData.totalPagesInLastJob += delta;
+                                xmlLabelPrinter.printCounter += delta;
 
                                 printerData.lastPrintCyanSpits += Convert.ToUInt32(splits[4]) - printerData.currentCyanSpits;                            
                                 printerData.lastPrintMagentaSpits += Convert.ToUInt32(splits[5]) - printerData.currentMagentaSpits;                            
@@ -574,8 +575,8 @@ namespace ValroVo
         {
             if (error == Errors.AlignRequired)
             {
-                ctrlInk.SetMode(CtrlInk.InkMode.Align);
                 tabControl1.SelectedTab = tabItemCarts;
+                ctrlInk.SetMode(CtrlInk.InkMode.Align);
             }
             else if (error == Errors.NoLoop)
             {
@@ -583,8 +584,8 @@ namespace ValroVo
             }
             else
             {
-                ctrlInk.SetMode(CtrlInk.InkMode.Change);
                 tabControl1.SelectedTab = tabItemCarts;
+                ctrlInk.SetMode(CtrlInk.InkMode.Change);
             }
         }
 
