@@ -18,8 +18,8 @@ namespace DriverStandIn
                 Console.Error.WriteLine("usage: Driver.exe <printer name> [message ...]");
                 return 1;
             }
-            using (NamedPipeClientStream toServer = new NamedPipeClientStream(".", "\\\\.\\Pipe\\" + args[0] + "_ToServer", PipeDirection.Out))
-            using (NamedPipeClientStream fromServer = new NamedPipeClientStream(".", "\\\\.\\Pipe\\" + args[0] + "_FromServer", PipeDirection.In))
+            using (NamedPipeClientStream toServer = new NamedPipeClientStream(".", args[0] + "_ToServer", PipeDirection.Out))
+            using (NamedPipeClientStream fromServer = new NamedPipeClientStream(".", args[0] + "_FromServer", PipeDirection.In))
             {
                 toServer.Connect(10000);
                 fromServer.Connect(10000);

@@ -28,8 +28,9 @@ namespace ValroVo.Classes
         /// <summary>Creates both pipe servers; false when either cannot be created.</summary>
         public bool SetupPipe(string toServerPipe, string fromServerPipe)
         {
-            toServerName = toServerPipe;
-            fromServerName = fromServerPipe;
+            // The system keeps pipes under their bare names: \\.\Pipe\X is the pipe X.
+            toServerName = toServerPipe.Substring(toServerPipe.LastIndexOf('\\') + 1);
+            fromServerName = fromServerPipe.Substring(fromServerPipe.LastIndexOf('\\') + 1);
             try
             {
                 toServer = new NamedPipeServerStream(toServerName, PipeDirection.In);

@@ -1,0 +1,2 @@
+// The test project starts the installer's Program in-process.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ValroVo.Tests")]
