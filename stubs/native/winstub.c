@@ -300,3 +300,222 @@ int GetPrinterDriverDirectory(const char *name, const char *env, int level, char
 int ShowWindow(void *hwnd, int cmd) { return 1; }
 int SetForegroundWindow(void *hwnd) { return 1; }
 int BitBlt(void *dst, int x, int y, int w, int h, void *src, int sx, int sy, int rop) { return 1; }
+
+/* ---------- SetupAPI, cfgmgr32, newdev and kernel32: the USB devices a user lists ----------
+ * SPOOLER_ROOT/usb lists the plugged-in USB devices, one "vid pid serial" a line (hex, e.g.
+ * "0f25 0022 0001"). The printer interface of each is
+ * \\?\usb#vid_<vid>&pid_<pid>#<serial>#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}; opened with CreateFile
+ * it answers every command with its echo (third byte 0x0C) and a length-prefixed reply, the
+ * print-head request with the printhead block of the printer whose status holds that serial.
+ * SetupCopyOEMInf copies an INF to SPOOLER_ROOT/driverstore/oemN.inf; UpdateDriverForPlugAndPlay
+ * DevicesA records the binding in SPOOLER_ROOT/driverstore/bound. */
+#include <ctype.h>
+#include <errno.h>
+#include <strings.h>
+
+typedef struct { int count; char vid[8][8], pid[8][8], serial[8][16]; } devset_t;
+typedef struct { int cbSize; unsigned char guid[16]; int DevInst; void *Reserved; } devinfo_t;
+typedef struct { int cbSize; unsigned char guid[16]; int Flags; intptr_t Reserved; } ifdata_t;
+typedef struct { unsigned char reply[1024]; int len; int dev; } device_t;
+static devset_t *devices;
+static device_t open_devices[8];
+
+devset_t *SetupDiGetClassDevsA(const void *guid, void *enumerator, void *hwnd, int flags)
+{
+    char path[1024], line[256];
+    devset_t *set = calloc(1, sizeof *set);
+    snprintf(path, sizeof path, "%s/usb", root());
+    FILE *f = fopen(path, "r");
+    while (f && set->count < 8 && fgets(line, sizeof line, f))
+        if (sscanf(line, "%7s %7s %15s", set->vid[set->count], set->pid[set->count], set->serial[set->count]) == 3)
+            set->count++;
+    if (f) fclose(f);
+    devices = set;
+    return set;
+}
+devset_t *SetupDiGetClassDevs(const void *, void *, void *, int) __attribute__((alias("SetupDiGetClassDevsA")));
+
+int SetupDiDestroyDeviceInfoList(devset_t *set) { if (set == devices) devices = NULL; free(set); return 1; }
+
+int SetupDiEnumDeviceInfo(devset_t *set, int index, devinfo_t *info)
+{
+    if (!set || index >= set->count) { errno = 259; return 0; }
+    info->DevInst = index + 1;
+    return 1;
+}
+
+int SetupDiEnumDeviceInterfaces(devset_t *set, void *info, const void *guid, int index, ifdata_t *data)
+{
+    if (!set || index >= set->count) { errno = 259; return 0; }
+    data->Reserved = index + 1;
+    return 1;
+}
+
+static void interface_path(const devset_t *set, int i, char *out, size_t size)
+{
+    snprintf(out, size, "\\\\?\\usb#vid_%s&pid_%s#%s#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}", set->vid[i], set->pid[i], set->serial[i]);
+}
+
+int SetupDiGetDeviceInterfaceDetailA(devset_t *set, ifdata_t *data, unsigned char *detail, int size, unsigned *required, devinfo_t *info)
+{
+    char path[256];
+    int i = (int)data->Reserved - 1;
+    if (!set || i < 0 || i >= set->count) { errno = 13; return 0; }
+    interface_path(set, i, path, sizeof path);
+    *required = 4 + (unsigned)strlen(path) + 1;
+    if (size < (int)*required) { errno = 122; return 0; }
+    strcpy((char *)detail + 4, path);
+    if (info) info->DevInst = i + 1;
+    return 1;
+}
+int SetupDiGetDeviceInterfaceDetail(devset_t *, ifdata_t *, unsigned char *, int, unsigned *, devinfo_t *) __attribute__((alias("SetupDiGetDeviceInterfaceDetailA")));
+
+int SetupDiGetDeviceRegistryPropertyA(devset_t *set, devinfo_t *info, unsigned prop, unsigned *type, unsigned char *buf, unsigned size, unsigned *required)
+{
+    char ids[256];
+    int i = info->DevInst - 1, n = 0;
+    if (!set || i < 0 || i >= set->count || prop != 1) { errno = 13; return 0; }
+    n = snprintf(ids, sizeof ids, "USB\\VID_%s&PID_%s", set->vid[i], set->pid[i]);
+    memset(buf, 0, size);
+    for (int k = 0; k < n && 2 * k + 1 < (int)size; k++) buf[2 * k] = (unsigned char)toupper(ids[k]);
+    *type = 7;
+    *required = 2 * (n + 2);
+    return 1;
+}
+int SetupDiGetDeviceRegistryProperty(devset_t *, devinfo_t *, unsigned, unsigned *, unsigned char *, unsigned, unsigned *) __attribute__((alias("SetupDiGetDeviceRegistryPropertyA")));
+
+int CM_Get_Parent(intptr_t *parent, int inst, int flags) { *parent = inst; return 0; }
+
+int CM_Get_Device_IDA(intptr_t inst, char *buf, int len, int flags)
+{
+    snprintf(buf, len, "USB\\ROOT_HUB\\%d", (int)inst);
+    return 0;
+}
+int CM_Get_Device_ID(intptr_t, char *, int, int) __attribute__((alias("CM_Get_Device_IDA")));
+
+static void unix_path(char *out, size_t size, const char *in)
+{
+    snprintf(out, size, "%s", in);
+    for (char *c = out; *c; c++) if (*c == '\\') *c = '/';
+}
+
+int SetupCopyOEMInf(const char *src, const char *media, int type, int style, char *dest, int destSize, int *required, char *component)
+{
+    char from[1024], store[1024], to[1100];
+    unix_path(from, sizeof from, src);
+    FILE *in = fopen(from, "rb");
+    if (!in) { errno = 2; return 0; }
+    snprintf(store, sizeof store, "%s/driverstore", root());
+    mkdir(store, 0777);
+    int n = 0;
+    do snprintf(to, sizeof to, "%s/oem%d.inf", store, n++); while (access(to, F_OK) == 0);
+    FILE *out = fopen(to, "wb");
+    char buf[4096];
+    size_t got;
+    while ((got = fread(buf, 1, sizeof buf, in)) > 0) fwrite(buf, 1, got, out);
+    fclose(in);
+    fclose(out);
+    if (style & 1) unlink(from);
+    if (required) *required = (int)strlen(to) + 1;
+    return 1;
+}
+
+int UpdateDriverForPlugAndPlayDevicesA(void *hwnd, const char *hwid, const char *inf, unsigned flags, int *reboot)
+{
+    char path[1024], ids[64], bound[1024];
+    unix_path(path, sizeof path, inf);
+    if (access(path, F_OK) != 0) { errno = 2; return 0; }
+    devset_t *set = SetupDiGetClassDevsA(NULL, NULL, NULL, 0);
+    int found = 0;
+    for (int i = 0; i < set->count && !found; i++) {
+        snprintf(ids, sizeof ids, "USB\\VID_%s&PID_%s", set->vid[i], set->pid[i]);
+        found = strcasecmp(ids, hwid) == 0;
+    }
+    SetupDiDestroyDeviceInfoList(set);
+    if (!found) { errno = (int)0xE000020B; return 0; } /* ERROR_NO_SUCH_DEVINST */
+    snprintf(bound, sizeof bound, "%s/driverstore", root());
+    mkdir(bound, 0777);
+    strcat(bound, "/bound");
+    FILE *f = fopen(bound, "a");
+    if (f) { fprintf(f, "%s %s\n", hwid, path); fclose(f); }
+    if (reboot) *reboot = 0;
+    return 1;
+}
+
+/* kernel32: the USB printer's channel */
+intptr_t CreateFileA(const char *name, unsigned access, unsigned share, int sec, unsigned disp, unsigned attrs, void *tmpl)
+{
+    char path[256];
+    devset_t *set = SetupDiGetClassDevsA(NULL, NULL, NULL, 0);
+    intptr_t handle = -1;
+    for (int i = 0; i < set->count && handle < 0; i++) {
+        interface_path(set, i, path, sizeof path);
+        if (strcasecmp(path, name) == 0) {
+            open_devices[i].len = 0;
+            open_devices[i].dev = i;
+            handle = 0x7000 + i;
+        }
+    }
+    if (handle >= 0) {
+        static devset_t kept;
+        kept = *set;
+        devices = &kept;
+    }
+    free(set);
+    if (handle < 0) errno = 2;
+    return handle;
+}
+intptr_t CreateFile(const char *, unsigned, unsigned, int, unsigned, unsigned, void *) __attribute__((alias("CreateFileA")));
+
+static device_t *device_of(intptr_t h) { return h >= 0x7000 && h < 0x7008 ? &open_devices[h - 0x7000] : NULL; }
+
+/* The printhead block of the spooler printer whose status names this serial. */
+static int printhead_for(const char *serial, unsigned char *out)
+{
+    DIR *d = opendir(root());
+    struct dirent *e;
+    int n = -1;
+    while (d && n < 0 && (e = readdir(d))) {
+        char path[1200];
+        unsigned char s[144];
+        snprintf(path, sizeof path, "%s/%s/status", root(), e->d_name);
+        size_t len = strlen(serial);
+        if (read_file(path, s, 144) == 144 && len >= 4 && memcmp(s + 41, serial + len - 4, 4) == 0) {
+            snprintf(path, sizeof path, "%s/%s/printhead", root(), e->d_name);
+            n = (int)read_file(path, out, 270);
+        }
+    }
+    if (d) closedir(d);
+    return n;
+}
+
+int WriteFile(intptr_t h, const unsigned char *buf, int n, unsigned *written, void *overlapped)
+{
+    device_t *dev = device_of(h);
+    if (!dev || n > 512) { errno = 6; return 0; }
+    memcpy(dev->reply, buf, n);
+    dev->reply[2] = 0x0C;
+    unsigned char head[270];
+    int m = n == 10 && buf[5] == 0x8F ? printhead_for(devices->serial[dev->dev], head) : -1;
+    if (m == 270) {
+        memcpy(dev->reply + n, head, 270);
+        dev->len = n + 270;
+    } else {
+        dev->reply[n] = 1;
+        dev->reply[n + 1] = 0;
+        dev->len = n + 2;
+    }
+    *written = (unsigned)n;
+    return 1;
+}
+
+int ReadFile(intptr_t h, unsigned char *buf, int n, unsigned *read, void *overlapped)
+{
+    device_t *dev = device_of(h);
+    if (!dev) { errno = 6; return 0; }
+    int len = dev->len < n ? dev->len : n;
+    memcpy(buf, dev->reply, len);
+    dev->len = 0;
+    *read = (unsigned)len;
+    return 1;
+}
