@@ -124,7 +124,10 @@ namespace ValroVo.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !keep.Contains(f)).ToArray())
                     {
-                        Seen.Add(f.Text + ": " + string.Join(" ", AllTexts(f)));
+                        // A message box paints its text: read it from the form's own string fields.
+                        string[] fields = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)).ToArray();
+                        Seen.Add(f.Text + ": " + string.Join(" ", AllTexts(f).Concat(fields)));
                         Button answer = All(f).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == Answer);
                         if (answer != null) answer.PerformClick(); else f.Close();
                     }

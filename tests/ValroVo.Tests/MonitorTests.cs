@@ -40,12 +40,12 @@ namespace ValroVo.Tests
         [Fact]
         public void TheWindowShowsThePrinterAndCountsAJob()
         {
-            string printer = AddPrinter("Label1");
+            string printer = AddPrinter("LabelA");
             File.Delete(DataDir + printer + ".xml");
             Form1 form = StartMonitor(printer);
             try
             {
-                Assert.Equal("Label1 Status Monitor", form.Text);
+                Assert.Equal("LabelA Status Monitor", form.Text);
                 Assert.Equal("67%", Get<LabelX>(form, "labelXCyanLabelsLeft").Text);   // 300,000 of 900,000 used
                 Assert.Equal("89%", Get<LabelX>(form, "labelXBlkLabelsLeft").Text);
                 Assert.Equal("Print Counter: 0", Get<LabelX>(form, "labelXPrintCounter").Text);
@@ -71,7 +71,7 @@ namespace ValroVo.Tests
         [Fact]
         public void EachErrorCodeReachesItsError()
         {
-            Form1 form = StartMonitor(AddPrinter("Label2"));
+            Form1 form = StartMonitor(AddPrinter("LabelB"));
             try
             {
                 using (new Dialogs(form))

@@ -1,0 +1,137 @@
+// The jobs that run through WMI (printers and the print queue), the driver's named pipes, and the
+// support dialog's report behind the zip library's licence.
+using System;
+using System.IO;
+using System.IO.Pipes;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Xunit;
+using static ValroVo.Tests.Harness;
+
+namespace ValroVo.Tests
+{
+    public class QueueTests
+    {
+        public QueueTests() { NewSpooler(); }
+
+        [Fact]
+        public void StartWithoutAPrinterNameSearchesThePrinters()
+        {
+            AddPrinter("Office", "Generic Laser");
+            AddPrinter("Off900", "Color Label 900 RFID", connected: false);
+            AddPrinter("Rfid900", "Color Label 900 RFID");
+            Form1 form = StartMonitor(null);
+            using (new Dialogs(form))
+                Pump(() => Get<bool>(form, "formLoaded"), 5000);
+            Assert.Equal("Rfid900", ValroVo.Properties.Settings.Default.PrinterName);
+            Assert.True(ValroVo.Properties.Settings.Default.RFIDEnabled);
+            Assert.True(Get<TabItem>(form, "tabItemRFID").Visible);
+            form.Close();
+
+            NewSpooler();
+            AddPrinter("Off900", "Color Label 900", connected: false);
+            using (Dialogs dialogs = new Dialogs())
+            {
+                form = StartMonitor(null);
+                Assert.Contains(dialogs.Seen, d => d.Contains("The printer Off900 is not connected."));
+                Assert.False(form.Visible);
+            }
+
+            NewSpooler();
+            using (Dialogs dialogs = new Dialogs())
+            {
+                form = StartMonitor(null);
+                Assert.Contains(dialogs.Seen, d => d.Contains("No printer named Off900 was found."));
+            }
+        }
+
+        [Fact]
+        public void TheQueueWatcherFollowsThePrintQueue()
+        {
+            string printer = AddPrinter("LabelW");
+            AddJob(printer, 7, "labels.prn");
+            Form1 form = StartMonitor(printer);
+            try
+            {
+                Assert.Equal(Form1.MainState.Printing, Get<Form1.MainState>(form, "state"));
+                File.Delete(Path.Combine(Root, printer, "jobs", "7"));
+                Assert.True(Pump(() => Get<Form1.MainState>(form, "state") == Form1.MainState.Idle));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void DriverMessagesAndCommandsCrossThePipes()
+        {
+            string printer = AddPrinter("LabelP");
+            Form1 form = StartMonitor(printer);
+            using (NamedPipeClientStream toServer = new NamedPipeClientStream(".", printer + "_ToServer", PipeDirection.Out))
+            using (NamedPipeClientStream fromServer = new NamedPipeClientStream(".", printer + "_FromServer", PipeDirection.In))
+            using (Dialogs dialogs = new Dialogs(form) { Answer = "Yes" })
+            try
+            {
+                toServer.Connect(5000);
+                fromServer.Connect(5000);
+                StreamWriter driver = new StreamWriter(toServer) { AutoFlush = true };
+                StreamReader commands = new StreamReader(fromServer);
+
+                driver.WriteLine("status,P,job1.prn,120,300000,250000,200000,100000,1000000,1000000,1000000,1000000");
+                Assert.True(Pump(() => Get<Form1.MainState>(form, "state") == Form1.MainState.Printing));
+
+                driver.WriteLine("error,21,1,0,0,0,0");
+                Assert.True(Pump(() => form.error == Errors.StockNeeded));
+                Assert.Equal("Error. Stock Missing.", Get<LabelX>(form, "labelXStatus").Text);
+                Assert.Equal("Load stock and press Retry.", Get<LabelX>(form, "labelXErrorMsg").Text);
+
+                driver.WriteLine("error,15,0,0,0,0,0");
+                Assert.True(Pump(() => form.error == Errors.RFIDNoTags));
+                Assert.True(Get<ButtonX>(form, "buttonXRetry").Visible);
+                Click(form, "buttonXRetry");
+                Assert.Equal("retry", commands.ReadLine());
+
+                driver.WriteLine("error,12,0,0,0,0,0");
+                Assert.True(Pump(() => form.error == Errors.RFIDMultTags));
+                Timer autoRetry = Get<Timer>(form, "timerAutoRetry");
+                Assert.True(autoRetry.Enabled);
+                autoRetry.Interval = 200;
+                Assert.True(Pump(() => !autoRetry.Enabled));
+                Assert.StartsWith("continue", commands.ReadLine());
+
+                driver.WriteLine("offsets");
+                Assert.True(Pump(() => Get<DevComponents.DotNetBar.TabControl>(form, "tabControl1").SelectedTab == Get<TabItem>(form, "tabItemOffsets")));
+
+                AddJob(printer, 3, "job1.prn");
+                Click(form, "buttonXCancel");
+                Assert.Equal("cancel", commands.ReadLine());
+                Assert.False(Directory.EnumerateFiles(Path.Combine(Root, printer, "jobs")).Any());
+                Assert.Contains("1B 2A 6D 06 FF", Received(printer));               // reset once the queue is empty
+
+                driver.WriteLine("close");
+                Assert.True(Pump(() => Get<Timer>(form, "timerGetPrintheadStatus").Enabled));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void TheReportStopsAtTheZipLicence()
+        {
+            string printer = AddPrinter("LabelR");
+            ValroVo.Properties.Settings.Default.PrinterName = printer;
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            Form1 form = StartMonitor(printer);
+            FormSupport support = new FormSupport(Trace, form.myStringHandler, form);
+            try
+            {
+                support.Show();
+                using (Dialogs dialogs = new Dialogs(form, support))
+                {
+                    Click(support, "buttonXCreateReport");
+                    Assert.Contains(dialogs.Seen, d => d.Contains("UnlockComponent"));
+                }
+                Assert.Empty(Directory.Exists(desktop) ? Directory.GetFiles(desktop, "TorlafenReport_*") : new string[0]);
+            }
+            finally { support.Close(); form.Close(); }
+        }
+    }
+}
