@@ -104,6 +104,7 @@ namespace DevComponents.DotNetBar
     public class ButtonX : Button
     {
         private bool isChecked;
+        private bool pressed;
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public bool AutoCheckOnClick { get; set; }
@@ -121,7 +122,7 @@ namespace DevComponents.DotNetBar
         public bool Checked
         {
             get { return isChecked; }
-            set { isChecked = value; FlatStyle = value ? FlatStyle.Flat : FlatStyle.Standard; }
+            set { isChecked = value; Invalidate(); }
         }
         public override string Text { get { return base.Text; } set { base.Text = Markup.ToPlain(value); } }
 
@@ -132,6 +133,26 @@ namespace DevComponents.DotNetBar
         {
             if (AutoCheckOnClick) Checked = !Checked;
             base.OnClick(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e) { pressed = true; base.OnMouseDown(e); Invalidate(); }
+        protected override void OnMouseUp(MouseEventArgs e) { pressed = false; base.OnMouseUp(e); Invalidate(); }
+
+        /// <summary>Draws its own face, so that text larger than the button's height still shows.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            ControlPaint.DrawButton(e.Graphics, ClientRectangle, isChecked || pressed ? ButtonState.Pushed : ButtonState.Normal);
+            Rectangle textArea = ClientRectangle;
+            if (Image != null)
+            {
+                bool top = ImagePosition == eImagePosition.Top;
+                int x = top ? (Width - Image.Width) / 2 : 4, y = top ? 2 : (Height - Image.Height) / 2;
+                e.Graphics.DrawImage(Image, x, y, Image.Width, Image.Height);
+                textArea = top ? new Rectangle(0, y + Image.Height, Width, Height - y - Image.Height) : new Rectangle(x + Image.Width, 0, Width - x - Image.Width, Height);
+            }
+            using (StringFormat format = new StringFormat { Alignment = TextAlign == ContentAlignment.MiddleLeft ? StringAlignment.Near : StringAlignment.Center, LineAlignment = StringAlignment.Center })
+            using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+                e.Graphics.DrawString(Text, Font, brush, textArea, format);
         }
     }
 
