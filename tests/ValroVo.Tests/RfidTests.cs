@@ -1,0 +1,101 @@
+// The RFID jobs: the RFID tab (antenna power, read and write tests, calibration), the advanced
+// console and the print-and-encode dialog, against the printer stand-in's encoder.
+using System;
+using System.IO;
+using System.Linq;
+using DevComponents.DotNetBar;
+using DevComponents.Editors;
+using Xunit;
+using static ValroVo.Tests.Harness;
+
+namespace ValroVo.Tests
+{
+    public class RfidTests
+    {
+        private string printer;
+
+        public RfidTests() { NewSpooler(); }
+
+        private void AddRfidPrinter(string name)
+        {
+            printer = AddPrinter(name, "Color Label 900 RFID");
+            File.WriteAllText(Path.Combine(Root, printer, "rfid_tags"), "H41424344\n");
+            ValroVo.Properties.Settings.Default.RFIDEnabled = true;
+        }
+
+        private string Tags() { return File.ReadAllText(Path.Combine(Root, printer, "rfid_tags")); }
+
+        [Fact]
+        public void TheRfidTabReadsWritesAndCalibrates()
+        {
+            AddRfidPrinter("LabelRF");
+            Form1 form = StartMonitor(printer);
+            CtrlRFID page = Get<CtrlRFID>(form, "ctrlRFID");
+            try
+            {
+                using (Dialogs dialogs = new Dialogs(form))
+                {
+                    Get<DevComponents.DotNetBar.TabControl>(form, "tabControl1").SelectedTab = Get<TabItem>(form, "tabItemRFID");
+                    Assert.True(Pump(() => Get<IntegerInput>(page, "integerInput1").Value == 30), "antenna " + Get<IntegerInput>(page, "integerInput1").Value);
+
+                    Get<IntegerInput>(page, "integerInput1").Value = 22;
+                    Click(page, "buttonXSetAntennaStrength");
+                    Assert.Equal("22", File.ReadAllText(Path.Combine(Root, printer, "rfid_power")));
+
+                    Click(page, "buttonXStartReading");
+                    Assert.True(Pump(() => page.tagsRead.Any(t => t.RFIDData == "41424344"), 20000), "read test");
+                    Click(page, "buttonXStopReading");
+                    Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorker1").IsBusy), "stop");
+                    Click(page, "buttonXClear");
+                    Assert.Empty(page.tagsRead);
+
+                    Click(page, "buttonXStartWriteTest");
+                    Assert.True(Pump(() => Tags().StartsWith("H" + string.Concat("1234567890".Select(c => ((int)c).ToString("X2")))), 20000));
+                    Click(page, "buttonXStopReading");
+                    Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorkerWriteTest").IsBusy));
+
+                    string calibrations = Harness.DataDir + "RFIDCalibrations.txt";
+                    File.Delete(calibrations);
+                    Click(page, "buttonXCalibrate");
+                    Assert.True(Pump(() => File.Exists(calibrations), 60000));
+                    Assert.True(ValroVo.Properties.Settings.Default.RFIDLastAntCalPassed && ValroVo.Properties.Settings.Default.RFIDLastPosCalPassed);
+                    Assert.Equal(22, ValroVo.Properties.Settings.Default.RFIDLastAntCalValue);   // the middle of 15..30 dB
+                    Assert.True(Pump(() => dialogs.Seen.Any(d => d.Contains("Calibration Passed"))));
+                }
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void TheConsoleAndPrintAndEncodeTalkToTheEncoder()
+        {
+            AddRfidPrinter("Label1");   // the print queue of the README's example has this name
+            FormAdvRFID console = new FormAdvRFID(printer, Trace);
+            try
+            {
+                console.Show();
+                Assert.True(Pump(() => Get<PanelEx>(console, "panelEx1").Text.Contains("VERSION 1.0")));
+                Get<DevComponents.DotNetBar.Controls.TextBoxX>(console, "textBoxX1").Text = "FLY";
+                Click(console, "buttonXSend");
+                Assert.True(Pump(() => Get<PanelEx>(console, "panelEx1").Text.Contains("ERROR unknown command FLY")));
+            }
+            finally { console.Close(); }
+
+            StringHandler strings = new StringHandler(new System.Resources.ResourceManager("ValroVo.ValroVo", typeof(Form1).Assembly));
+            FormTestRFIDPrinting print = new FormTestRFIDPrinting(printer, strings, Trace);
+            try
+            {
+                print.Show();
+                Set(print, "sPrintFile", Path.Combine(Root, "label.png"));
+                new System.Drawing.Bitmap(40, 20).Save(Path.Combine(Root, "label.png"));
+                Get<DevComponents.DotNetBar.Controls.TextBoxX>(print, "textBoxXDataToEncode").Text = "XY";
+                Get<IntegerInput>(print, "integerInput1").Value = 2;
+                Click(print, "buttonX1");
+                Assert.True(Pump(() => Get<ButtonX>(print, "buttonX1").Enabled, 20000));
+                Assert.Equal("H5859", Tags().Split('\n')[0]);
+                Assert.Equal(2, Received(printer).Split('\n').Count(l => l.Contains("57 52 49 54 45")));   // two WRITE commands
+            }
+            finally { print.Close(); }
+        }
+    }
+}
