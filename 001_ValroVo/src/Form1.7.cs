@@ -102,6 +102,9 @@ namespace ValroVo
         {
             backgroundWorkerWatchPipe.CancelAsync();
             backgroundWorkerWatchPrintQueue.CancelAsync();
+            // The pipe worker may wait in Connect or Read: closing the pipes lets it see the cancel.
+            if (myPipes != null)
+                myPipes.Disconnect();
             timerAutoRetry.Stop();
             timerGetPrintheadStatus.Stop();
             if (formMoved && xmlLabelPrinter != null)

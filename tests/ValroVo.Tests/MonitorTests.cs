@@ -84,5 +84,46 @@ namespace ValroVo.Tests
             }
             finally { form.Close(); }
         }
-    }
+    
+        [Fact]
+        public void TheWindowKeepsItsPlaceAndSwitchesSize()
+        {
+            string printer = AddPrinter("LabelM");
+            File.Delete(DataDir + printer + ".xml");
+            Form1 form = StartMonitor(printer);
+            form.Size = new System.Drawing.Size(800, 360);         // Mono's frame adds to the designer's width
+            Click(form, "buttonXSmallMode");
+            Assert.Equal(new System.Drawing.Size(650, 185), form.Size);
+            Click(form, "buttonXSmallMode");
+            Assert.Equal(new System.Drawing.Size(800, 360), form.Size);
+
+            form.Location = new System.Drawing.Point(100, 50);
+            form.Close();
+            Assert.Equal(new System.Drawing.Point(100, 50), new XMLLabelPrinter(DataDir + printer + ".xml", Trace).lastWindowLocation);
+
+            form = StartMonitor(printer);
+            Assert.Equal(new System.Drawing.Point(100, 50), form.Location);
+            form.Close();
+        }
+
+        [Fact]
+        public void TheOptionsDialogChangesTheLanguage()
+        {
+            Form1 form = StartMonitor(AddPrinter("LabelL"));
+            FormOptions options = new FormOptions(form.myStringHandler, Trace);
+            try
+            {
+                options.Show();
+                Get<ComboBox>(options, "comboBoxLanguage").SelectedItem = "German";
+                Click(options, "buttonXOk");
+                Assert.Equal((int)Languages.German, ValroVo.Properties.Settings.Default.Language);
+                Assert.Equal("de-DE", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+            }
+            finally
+            {
+                form.SetLanguageAtStart(Languages.English);
+                form.Close();
+            }
+        }
+}
 }
