@@ -279,13 +279,13 @@ namespace ValroVo.Properties {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("5000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("900000")]
         public uint CMYCleanLimit {
             get { return ((uint)(this["CMYCleanLimit"])); }
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("5000")]
+        [global::System.Configuration.DefaultSettingValueAttribute("900000")]
         public uint KCleanLimit {
             get { return ((uint)(this["KCleanLimit"])); }
         }

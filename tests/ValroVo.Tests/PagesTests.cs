@@ -57,7 +57,7 @@ namespace ValroVo.Tests
             CtrlInk page = Get<CtrlInk>(form, "ctrlInk");
             try
             {
-                using (new Dialogs(form))
+                using (Dialogs dialogs = new Dialogs(form))
                 {
                     Click(page, "buttonXChange");
                     Assert.Equal((byte)'B', Status(printer)[46]);                     // the printer is changing
@@ -65,6 +65,10 @@ namespace ValroVo.Tests
                     Assert.Equal((byte)'I', Status(printer)[46]);
                     Assert.True(Pump(() => Get<LabelX>(page, "labelXDesc").Text.Contains("The magenta cartridge is missing."), 40000));
                     Assert.StartsWith("<b>The cartridges were not installed correctly.</b>", Get<LabelX>(page, "labelXDesc").Text);
+
+                    SetStatus(printer, 64, BitConverter.GetBytes(950000u));                  // cyan past its usable ink
+                    Click(page, "buttonX1TestPrint");
+                    Assert.Contains(dialogs.Seen, d => d.Contains("The ink is too low to clean the print head."));
                 }
             }
             finally { form.Close(); }
