@@ -55,6 +55,8 @@ namespace ValroVo.Tests
             try
             {
                 Assert.Equal(Form1.MainState.Printing, Get<Form1.MainState>(form, "state"));
+                // A queue that stays as it is brings the window forward, once.
+                Assert.True(Pump(() => Get<bool>(form, "queueStaticBroughtToFront"), 30000));
                 File.Delete(Path.Combine(Root, printer, "jobs", "7"));
                 Assert.True(Pump(() => Get<Form1.MainState>(form, "state") == Form1.MainState.Idle));
             }
