@@ -111,6 +111,15 @@ namespace ValroVo.Tests
 
                 driver.WriteLine("close");
                 Assert.True(Pump(() => Get<Timer>(form, "timerGetPrintheadStatus").Enabled));
+
+                using (NamedPipeClientStream next = new NamedPipeClientStream(".", printer + "_ToServer", PipeDirection.Out))
+                using (NamedPipeClientStream nextIn = new NamedPipeClientStream(".", printer + "_FromServer", PipeDirection.In))
+                {
+                    next.Connect(5000);                                    // the next driver session
+                    nextIn.Connect(5000);
+                    new StreamWriter(next) { AutoFlush = true }.WriteLine("ink");
+                    Assert.True(Pump(() => Get<DevComponents.DotNetBar.TabControl>(form, "tabControl1").SelectedTab == Get<TabItem>(form, "tabItemCarts")));
+                }
             }
             finally { form.Close(); }
         }
