@@ -49,6 +49,16 @@ namespace ValroVo.Tests
                     Click(page, "buttonXClear");
                     Assert.Empty(page.tagsRead);
 
+                    Click(page, "buttonXBatchReading");                                    // a label at a time
+                    Assert.True(Pump(() => page.tagsRead.Any(t => t.RFIDData.Trim() == "41424344"), 20000), "batch read");
+                    Click(page, "buttonXStopReading");
+                    Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorkerBatchRun").IsBusy), "stop batch");
+
+                    int moves = Received(printer).Split('\n').Count(l => l.EndsWith(" 9F"));
+                    Click(page, "buttonXMoveToNextTag");
+                    Assert.Equal(moves + 1, Received(printer).Split('\n').Count(l => l.EndsWith(" 9F")));
+                    Assert.Equal(3, Status(printer)[48]);                                  // at the RFID position
+
                     Click(page, "buttonXStartWriteTest");
                     Assert.True(Pump(() => Tags().StartsWith("H" + string.Concat("1234567890".Select(c => ((int)c).ToString("X2")))), 20000));
                     Click(page, "buttonXStopReading");
@@ -78,6 +88,12 @@ namespace ValroVo.Tests
                 Get<DevComponents.DotNetBar.Controls.TextBoxX>(console, "textBoxX1").Text = "FLY";
                 Click(console, "buttonXSend");
                 Assert.True(Pump(() => Get<PanelEx>(console, "panelEx1").Text.Contains("ERROR unknown command FLY")));
+                ValroVo.Properties.Settings.Default.RFIDLastAntCalValue = 24;
+                using (Dialogs dialogs = new Dialogs(console))
+                {
+                    Click(console, "buttonXLastCal");                                      // the last calibration
+                    Assert.Contains(dialogs.Seen, d => d.Contains("24"));
+                }
             }
             finally { console.Close(); }
 
