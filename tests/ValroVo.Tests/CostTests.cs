@@ -37,7 +37,7 @@ namespace ValroVo.Tests
                 page.UpdateTotalCost();
                 Assert.Equal("Total ink cost per label:  <b>The estimate is not valid: a cartridge was changed during the job.</b>", Get<LabelX>(page, "labelXTotalCost").Text);
 
-                string pdfs = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");   // cups-pdf output
                 int printed = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
                 string saved = Path.Combine(Environment.CurrentDirectory, "job9.prn_Quote.jpg");
                 File.Delete(saved);
