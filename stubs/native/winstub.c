@@ -316,8 +316,7 @@ int BitBlt(void *dst, int x, int y, int w, int h, void *src, int sx, int sy, int
 typedef struct { int count; char vid[8][8], pid[8][8], serial[8][16]; } devset_t;
 typedef struct { int cbSize; unsigned char guid[16]; int DevInst; void *Reserved; } devinfo_t;
 typedef struct { int cbSize; unsigned char guid[16]; int Flags; intptr_t Reserved; } ifdata_t;
-typedef struct { unsigned char reply[1024]; int len; int dev; } device_t;
-static devset_t *devices;
+typedef struct { unsigned char reply[1024]; int len; char serial[16]; } device_t;
 static device_t open_devices[8];
 
 devset_t *SetupDiGetClassDevsA(const void *guid, void *enumerator, void *hwnd, int flags)
@@ -330,12 +329,11 @@ devset_t *SetupDiGetClassDevsA(const void *guid, void *enumerator, void *hwnd, i
         if (sscanf(line, "%7s %7s %15s", set->vid[set->count], set->pid[set->count], set->serial[set->count]) == 3)
             set->count++;
     if (f) fclose(f);
-    devices = set;
     return set;
 }
 devset_t *SetupDiGetClassDevs(const void *, void *, void *, int) __attribute__((alias("SetupDiGetClassDevsA")));
 
-int SetupDiDestroyDeviceInfoList(devset_t *set) { if (set == devices) devices = NULL; free(set); return 1; }
+int SetupDiDestroyDeviceInfoList(devset_t *set) { free(set); return 1; }
 
 int SetupDiEnumDeviceInfo(devset_t *set, int index, devinfo_t *info)
 {
@@ -452,14 +450,9 @@ intptr_t CreateFileA(const char *name, unsigned access, unsigned share, int sec,
         interface_path(set, i, path, sizeof path);
         if (strcasecmp(path, name) == 0) {
             open_devices[i].len = 0;
-            open_devices[i].dev = i;
+            strcpy(open_devices[i].serial, set->serial[i]);
             handle = 0x7000 + i;
         }
-    }
-    if (handle >= 0) {
-        static devset_t kept;
-        kept = *set;
-        devices = &kept;
     }
     free(set);
     if (handle < 0) errno = 2;
@@ -496,7 +489,7 @@ int WriteFile(intptr_t h, const unsigned char *buf, int n, unsigned *written, vo
     memcpy(dev->reply, buf, n);
     dev->reply[2] = 0x0C;
     unsigned char head[270];
-    int m = n == 10 && buf[5] == 0x8F ? printhead_for(devices->serial[dev->dev], head) : -1;
+    int m = n == 10 && buf[5] == 0x8F ? printhead_for(dev->serial, head) : -1;
     if (m == 270) {
         memcpy(dev->reply + n, head, 270);
         dev->len = n + 270;
