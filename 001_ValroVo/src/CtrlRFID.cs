@@ -623,6 +623,7 @@ namespace ValroVo
             PresentMode peelPresentMode = PresentMode.NoPresent;
             // Saves the printer's present mode before overriding it, so it can be restored once
             // the loop ends.
+            myLX.Refresh(1, 10);
             peelPresentMode = myLX.presentModeEnum;
             myLX.SetPresent(PresentMode.NoPresent);
             

@@ -382,12 +382,14 @@ namespace ValroVo
                 trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   RFID Enabled");
                 tabItemRFID.Visible = true;
                 this.Height = 360;
+                this.Width = 800;
             }
             else
             {
                 trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   RFID NOT");
                 tabItemRFID.Visible = false;
                 this.Height = 360;
+                this.Width = 800;
             }
 			trace.Flush();
 

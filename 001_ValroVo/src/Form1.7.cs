@@ -45,13 +45,11 @@ namespace ValroVo
             {
                 int nPercent = (int)Math.Ceiling(percents[nCart]);
                 fills[nCart].Style.BackgroundImage = GetBitmapForCart(nCart, nPercent);
-                fills[nCart].Invalidate();
                 labels[nCart].Text = Math.Max(0, Math.Min(100, nPercent)).ToString() + "%";
             }
 
             int nHead = (int)Math.Ceiling(printerData.printHeadLifePercentDisplay);
             panelExPrintHead.Style.BackgroundImage = GetBitmapForPrintHead(nHead);
-            panelExPrintHead.Invalidate();
             labelX1PrintHeadPercent.Text = nHead.ToString() + "%";
 
             if (xmlLabelPrinter != null)
@@ -61,9 +59,10 @@ namespace ValroVo
                 ctrlCost.UpdateTotalCost();
         }
 
-        /// <summary>Reloads this window's texts in the current language, then those of the tab pages.</summary>
+        /// <summary>Reloads this window's texts and status line in the current language, then those of the tab pages.</summary>
         public void UpdateStrings()
         {
+            UpdateStatus();
             buttonXRetry.Text = myStringHandler.GetString("Retry");
             buttonXCancel.Text = myStringHandler.GetString("Cancel");
             buttonXContinue.Text = myStringHandler.GetString("Continue");

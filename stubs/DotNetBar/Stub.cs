@@ -1,6 +1,7 @@
 // Stand-in for the DevComponents DotNetBar UI library (commercial, not served by any registry).
 // Plain Windows Forms controls carrying the members the monitor's screens call. Styling members are
-// plain properties; clicking, checking, tab selection, values and the showing of text and images work.
+// plain properties, but for a panel's picture, which repaints it; clicking, checking, tab selection,
+// values and the showing of text and images work.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -58,7 +59,10 @@ namespace DevComponents.DotNetBar
 
     public class ItemStyle
     {
-        public Image BackgroundImage { get; set; }
+        private Image backgroundImage;
+        internal Control Owner;
+        // The control that owns the style repaints when its picture changes.
+        public Image BackgroundImage { get { return backgroundImage; } set { backgroundImage = value; Owner?.Invalidate(); } }
         public eBackgroundImagePosition BackgroundImagePosition { get; set; }
         public ColorEx BackColor1 { get; } = new ColorEx();
         public ColorEx BackColor2 { get; } = new ColorEx();
@@ -179,10 +183,10 @@ namespace DevComponents.DotNetBar
 
     public class PanelEx : Panel
     {
-        public PanelEx() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); }
+        public PanelEx() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true); Style = new ItemStyle { Owner = this }; }
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
-        public ItemStyle Style { get; } = new ItemStyle();
+        public ItemStyle Style { get; }
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
 
         protected override void OnPaint(PaintEventArgs e)

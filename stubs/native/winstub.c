@@ -296,10 +296,33 @@ int GetPrinterDriverDirectoryA(const char *name, const char *env, int level, cha
 int GetPrinterDriverDirectory(const char *name, const char *env, int level, char *out, int size, int *needed)
     __attribute__((alias("GetPrinterDriverDirectoryA")));
 
-/* ---------- user32 and gdi32: the window calls succeed; BitBlt copies nothing ---------- */
+/* ---------- user32 and gdi32: the window calls succeed; BitBlt copies the pixels ----------
+ * An HDC from Mono's Graphics.GetHdc is libgdiplus's graphics object, whose second field (after
+ * the backend enum) is its cairo context: the source context's surface is painted into the
+ * destination context over the w x h rectangle (a source copy, whatever the rop). */
 int ShowWindow(void *hwnd, int cmd) { return 1; }
 int SetForegroundWindow(void *hwnd) { return 1; }
-int BitBlt(void *dst, int x, int y, int w, int h, void *src, int sx, int sy, int rop) { return 1; }
+typedef struct { int backend; void *cairo; } gdip_graphics_t;
+int BitBlt(void *dst, int x, int y, int w, int h, void *src, int sx, int sy, int rop)
+{
+    void *cairo = dlopen("libcairo.so.2", RTLD_NOW);
+    if (!cairo || !dst || !src) return 0;
+    void *(*target)(void *) = dlsym(cairo, "cairo_get_target");
+    void (*flush)(void *) = dlsym(cairo, "cairo_surface_flush"), (*save)(void *) = dlsym(cairo, "cairo_save");
+    void (*fill)(void *) = dlsym(cairo, "cairo_fill"), (*restore)(void *) = dlsym(cairo, "cairo_restore");
+    void (*set_source)(void *, void *, double, double) = dlsym(cairo, "cairo_set_source_surface");
+    void (*rectangle)(void *, double, double, double, double) = dlsym(cairo, "cairo_rectangle");
+    void *to = ((gdip_graphics_t *)dst)->cairo, *from = target(((gdip_graphics_t *)src)->cairo);
+    flush(from);
+    save(to);
+    set_source(to, from, x - sx, y - sy);
+    rectangle(to, x, y, w, h);
+    fill(to);
+    restore(to);
+    flush(target(to));
+    dlclose(cairo);
+    return 1;
+}
 
 /* ---------- SetupAPI, cfgmgr32, newdev and kernel32: the USB devices a user lists ----------
  * SPOOLER_ROOT/usb lists the plugged-in USB devices, one "vid pid serial" a line (hex, e.g.

@@ -48,6 +48,8 @@ namespace ValroVo.Tests
                     dialogs.Answer = "Save";
                     Click(page, "buttonXSaveReport");
                     Assert.True(File.Exists(saved), string.Join("|", dialogs.Seen));
+                    using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(saved))   // the page, not a flat rectangle
+                        Assert.Contains(Enumerable.Range(0, picture.Width * picture.Height), i => picture.GetPixel(i % picture.Width, i / picture.Width) != picture.GetPixel(0, 0));
                 }
             }
             finally { form.Close(); }

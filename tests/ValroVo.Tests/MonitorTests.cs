@@ -91,18 +91,16 @@ namespace ValroVo.Tests
             string printer = AddPrinter("LabelM");
             File.Delete(DataDir + printer + ".xml");
             Form1 form = StartMonitor(printer);
-            form.Size = new System.Drawing.Size(800, 360);         // Mono's frame adds to the designer's width
-            Click(form, "buttonXSmallMode");
+            form.Location = new System.Drawing.Point(200, 150);                  // a move right after start
+            form.Close();
+            Assert.Equal(new System.Drawing.Point(200, 150), new XMLLabelPrinter(DataDir + printer + ".xml", Trace).lastWindowLocation);
+
+            form = StartMonitor(printer);
+            Assert.Equal(new System.Drawing.Point(200, 150), form.Location);
+            Click(form, "buttonXSmallMode");                                     // the first click collapses
             Assert.Equal(new System.Drawing.Size(650, 185), form.Size);
             Click(form, "buttonXSmallMode");
             Assert.Equal(new System.Drawing.Size(800, 360), form.Size);
-
-            form.Location = new System.Drawing.Point(100, 50);
-            form.Close();
-            Assert.Equal(new System.Drawing.Point(100, 50), new XMLLabelPrinter(DataDir + printer + ".xml", Trace).lastWindowLocation);
-
-            form = StartMonitor(printer);
-            Assert.Equal(new System.Drawing.Point(100, 50), form.Location);
             form.Close();
         }
 
@@ -118,6 +116,8 @@ namespace ValroVo.Tests
                 Click(options, "buttonXOk");
                 Assert.Equal((int)Languages.German, ValroVo.Properties.Settings.Default.Language);
                 Assert.Equal("de-DE", System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+                form.UpdateStrings();                                              // as after the support dialog
+                Assert.Equal("Wiederholen", Get<ButtonX>(form, "buttonXRetry").Text);
             }
             finally
             {

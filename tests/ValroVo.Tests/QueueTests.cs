@@ -47,6 +47,23 @@ namespace ValroVo.Tests
         }
 
         [Fact]
+        public void TheProgramKeepsThePrinterItFoundForTheNextStart()
+        {
+            AddPrinter("Saved900", "Color Label 900 RFID");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            string folder = Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName;
+            Func<string> saved = () => Directory.GetDirectories(folder, "ValroVo.exe_Url_*").Select(d => Path.Combine(d, "user.config"))
+                .Where(f => File.Exists(f) && File.GetLastWriteTime(f) >= start).Select(File.ReadAllText).FirstOrDefault(t => t.Contains("Saved900"));
+            using (System.Diagnostics.Process monitor = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "ValroVo.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory }))
+            {
+                bool found = Pump(() => saved() != null, 30000);
+                monitor.Kill();
+                Assert.True(found, "the settings a restart reads hold the printer");
+            }
+            Assert.Matches("name=\"RFIDEnabled\" serializeAs=\"String\">\\s*<value>True<", saved());
+        }
+
+        [Fact]
         public void TheQueueWatcherFollowsThePrintQueue()
         {
             string printer = AddPrinter("LabelW");

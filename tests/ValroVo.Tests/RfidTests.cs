@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using Xunit;
@@ -29,6 +30,7 @@ namespace ValroVo.Tests
         public void TheRfidTabReadsWritesAndCalibrates()
         {
             AddRfidPrinter("LabelRF");
+            SetStatus(printer, 88, 0x01);                                               // output mode: present
             Form1 form = StartMonitor(printer);
             CtrlRFID page = Get<CtrlRFID>(form, "ctrlRFID");
             try
@@ -42,17 +44,19 @@ namespace ValroVo.Tests
                     Click(page, "buttonXSetAntennaStrength");
                     Assert.Equal("22", File.ReadAllText(Path.Combine(Root, printer, "rfid_power")));
 
+                    Click(page, "buttonXBatchReading");                                    // first: a label at a time
+                    Assert.True(Pump(() => page.tagsRead.Any(t => t.RFIDData.Trim() == "41424344"), 20000), "batch read");
+                    Click(page, "buttonXStopReading");
+                    Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorkerBatchRun").IsBusy), "stop batch");
+                    Assert.Equal(0x01, Status(printer)[88]);                               // present mode is back
+                    Click(page, "buttonXClear");
+
                     Click(page, "buttonXStartReading");
                     Assert.True(Pump(() => page.tagsRead.Any(t => t.RFIDData == "41424344"), 20000), "read test");
                     Click(page, "buttonXStopReading");
                     Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorker1").IsBusy), "stop");
                     Click(page, "buttonXClear");
                     Assert.Empty(page.tagsRead);
-
-                    Click(page, "buttonXBatchReading");                                    // a label at a time
-                    Assert.True(Pump(() => page.tagsRead.Any(t => t.RFIDData.Trim() == "41424344"), 20000), "batch read");
-                    Click(page, "buttonXStopReading");
-                    Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorkerBatchRun").IsBusy), "stop batch");
 
                     int moves = Received(printer).Split('\n').Count(l => l.EndsWith(" 9F"));
                     Click(page, "buttonXMoveToNextTag");
@@ -102,8 +106,14 @@ namespace ValroVo.Tests
             try
             {
                 print.Show();
-                Set(print, "sPrintFile", Path.Combine(Root, "label.png"));
                 new System.Drawing.Bitmap(40, 20).Save(Path.Combine(Root, "label.png"));
+                PanelEx picture = Get<PanelEx>(print, "panelExErrorPict");
+                bool painted = false;
+                Pump(() => false, 300);
+                picture.Paint += (s, e) => painted = true;
+                DataObject drop = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(Root, "label.png") });
+                Call(print, "panelExErrorPict_DragDrop", picture, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                Assert.True(Pump(() => painted), "the dropped picture shows at once");
                 Get<DevComponents.DotNetBar.Controls.TextBoxX>(print, "textBoxXDataToEncode").Text = "XY";
                 Get<IntegerInput>(print, "integerInput1").Value = 2;
                 Click(print, "buttonX1");
