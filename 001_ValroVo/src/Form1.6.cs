@@ -948,7 +948,8 @@ namespace ValroVo
         }
 
         /// <summary>
-        /// Shows the support dialog modally, then reloads the UI strings once it closes.
+        /// Shows the support dialog modally, then reloads the UI strings and the status line once it
+        /// closes, as the language may have changed there.
         /// </summary>
         private void buttonXInfo_Click(object sender, EventArgs e)
         {
@@ -956,6 +957,7 @@ namespace ValroVo
             FormSupport formSupport = new FormSupport(trace, myStringHandler, this);
             formSupport.ShowDialog();
             UpdateStrings();
+            UpdateStatus();
         }
 
         /// <summary>

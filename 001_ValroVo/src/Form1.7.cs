@@ -59,10 +59,9 @@ namespace ValroVo
                 ctrlCost.UpdateTotalCost();
         }
 
-        /// <summary>Reloads this window's texts and status line in the current language, then those of the tab pages.</summary>
+        /// <summary>Reloads this window's texts in the current language, then those of the tab pages.</summary>
         public void UpdateStrings()
         {
-            UpdateStatus();
             buttonXRetry.Text = myStringHandler.GetString("Retry");
             buttonXCancel.Text = myStringHandler.GetString("Cancel");
             buttonXContinue.Text = myStringHandler.GetString("Continue");
