@@ -553,8 +553,8 @@ namespace ValroVo
         /// GetPrinterDriverDirectory, called with a null server and environment, fills dirName with
         /// the local driver directory. The file is then taken from its "3" subfolder, as
         /// &lt;driverdir&gt;\3\PT_Al900.prn. The API's return value and the size it reports are not
-        /// checked. An exception from PrintRawFile is not caught here, so it escapes into the
-        /// alignment worker. Otherwise the method returns true.
+        /// checked. An exception from PrintRawFile is traced and returns false; otherwise the
+        /// method returns true.
         /// </summary>
         private bool SendAlignmentPrint()
         {
@@ -569,13 +569,22 @@ namespace ValroVo
             fileName = driverPath + @"\3\PT_Al900.prn";
             myLabel.sPrinter = ValroVo.Properties.Settings.Default.PrinterName;
             myLabel.sFile = fileName;
-            myLabel.PrintRawFile();
+            try
+            {
+                myLabel.PrintRawFile();
+            }
+            catch (Exception e)
+            {
+                trace.TraceEvent(TraceEventType.Information, 1, "****ERROR : " + e.Message);
+                trace.Flush();
+                return false;
+            }
             trace.Flush();
             return true;
         }
         /// <summary>
         /// Uses the same driver-directory lookup as SendAlignmentPrint. It picks the RFID variant
-        /// of the clean file when the RFIDEnabled setting is on. Unlike the alignment print, it
+        /// of the clean file when the RFIDEnabled setting is on. Like the alignment print, it
         /// catches any exception from PrintRawFile, logs the message and returns false. The
         /// test-print worker turns that boolean into its final result.
         /// </summary>
@@ -957,14 +966,14 @@ namespace ValroVo
                         if (myLX.cyanID == 0x0002)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("CyanMissing") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("CyanMissing");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("CyanMissing");
                         }
                         else if (myLX.cyanID == 0x0005)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("CyanWrong") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("CyanWrong");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("CyanWrong");
                         }
@@ -984,14 +993,14 @@ namespace ValroVo
                         if (myLX.magentaID == 0x0002)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("MagentaMissing") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("MagentaMissing");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("MagentaMissing");
                         }
                         else if (myLX.magentaID == 0x0005)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("MagentaWrong") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("MagentaWrong");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("MagentaWrong");
                         }
@@ -1011,14 +1020,14 @@ namespace ValroVo
                         if (myLX.yellowID == 0x0002)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("YellowMissing") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("YellowMissing");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("YellowMissing");
                         }
                         else if (myLX.yellowID == 0x0005)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("YellowWrong") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("YellowWrong");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("YellowWrong");
                         }
@@ -1039,14 +1048,14 @@ namespace ValroVo
                         if (myLX.blackID == 0x0002)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("BlackMissing") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("BlackMissing");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("BlackMissing");
                         }
                         else if (myLX.blackID == 0x0005)
                         {
                             if (invalidTank.Length == 0)
-                                invalidTank = invalidTank + myStringHandler.GetString("BlackWrong") + ", ";
+                                invalidTank = invalidTank + myStringHandler.GetString("BlackWrong");
                             else
                                 invalidTank = invalidTank + ", " + myStringHandler.GetString("BlackWrong");
                         }
@@ -1190,7 +1199,6 @@ namespace ValroVo
                         // byte reads 0x00.
                         if (tmpLX.presentMode == 0x00)
                         {
-                            result = true;
                             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Present Mode set to Do not present");
                             break;
                         }
@@ -1266,8 +1274,8 @@ namespace ValroVo
                 System.Threading.Thread.Sleep(1000);
             }
             System.Threading.Thread.Sleep(5000);
-            // The return value is ignored. An exception from the print escapes DoWork and ends the
-            // worker.
+            // The return value is ignored: a failed print is traced and the steps below, which
+            // restore the modes, still run.
             SendAlignmentPrint();
             // Without this delay, the queue check below could run before the job is listed and
             // pass at once.
@@ -1599,14 +1607,15 @@ namespace ValroVo
             {
                 // Leaving Change3 ends change mode first and then waits in the background. The
                 // page text is set here directly instead of through UpdateUI, and currentState
-                // stays Change3 until the worker completes. The forward button is hidden before
-                // RunWorkerAsync, which has no IsBusy guard here.
+                // stays Change3 until the worker completes. A wait still running from an earlier
+                // change goes on and completes this one.
                 buttonXFWD.Visible = false;
                 trace.TraceEvent(TraceEventType.Information, 1, "CARTS_FWD: Change4 Start Wait for idle thread");
                 trace.Flush();
                 SendChangeCommand(false);
                 progressBarX1.Text = myStringHandler.GetString("PurgeProgress");
-                backgroundWorkerWaitForIdle.RunWorkerAsync(); 
+                if (!backgroundWorkerWaitForIdle.IsBusy)
+                    backgroundWorkerWaitForIdle.RunWorkerAsync(); 
                 buttonXFWD.Visible = false;
                 progressBarX1.Visible = true;
                 labelXDesc.Text = myStringHandler.GetString("ChangingMsg");
@@ -1730,7 +1739,6 @@ namespace ValroVo
                         if (tmpLX.presentMode == 0x00)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Present Mode set to Do not present");
-                            result = true;
                             break;
                         }
                         if (setSenorModeRetryCount++ > 15)
@@ -1939,7 +1947,8 @@ namespace ValroVo
        }
 
         /// <summary>
-        /// Shows the test-print outcome by comparing e.Result as text with "1". currentState stays
+        /// Shows the test-print outcome by comparing e.Result as text with "1"; a worker that ended
+        /// in an exception shows the failure text. currentState stays
         /// Clean3, and the next top-button click starts a new flow.
         /// </summary>
         private void backgroundWorkerCleanVerify_RunWorkerCompleted(object sender,
@@ -1952,7 +1961,7 @@ namespace ValroVo
 
             progressBarX1.Visible = false;
             buttonXFWD.Visible = false;
-            if (e.Result.ToString() == "1")
+            if (e.Error == null && e.Result.ToString() == "1")
             {
                 panelExImage.Style.BackgroundImage = PictSuccess;
                 labelXDesc.Text = myStringHandler.GetString("CleanSuccess");
@@ -2250,7 +2259,7 @@ namespace ValroVo
 
             progressBarX1.Visible = false;
             buttonXFWD.Visible = false;
-            if (e.Result.ToString() == "1")
+            if (e.Error == null && e.Result.ToString() == "1")
             {
                 panelExImage.Style.BackgroundImage = PictSuccess;
                 labelXDesc.Text = myStringHandler.GetString("CleanSuccess");

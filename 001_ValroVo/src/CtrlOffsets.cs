@@ -208,8 +208,8 @@ namespace ValroVo
         /// Saves the alignment fields to the printer, feeds paper, and sends a test label file as
         /// raw data. It then waits until the Windows queue empties and the printer reports status
         /// 'I'. In do-not-present mode it also feeds the label out and waits again before reloading
-        /// the fields. The wait loops here have no retry limit: they end only when their condition
-        /// is met, and all of them block the UI thread meanwhile.
+        /// the fields. Each wait ends when its condition is met or after about 30 seconds, and all
+        /// of them block the UI thread meanwhile.
         /// </summary>
         private void buttonXTestOffsets_Click(object sender, EventArgs e)
         {
@@ -261,16 +261,17 @@ namespace ValroVo
                 // polling at once could see an empty queue and move on before printing starts.
                 Thread.Sleep(2000);
                 //wait for print to finish
+                int waits = 30;
                 while (true)
                 {
                     QueueInfo qi = new QueueInfo(0, 0, 0);
-                    // Each pass runs a new WMI query; the loop leaves only when no job for this
-                    // printer remains, polling once per second.
+                    // Each pass runs a new WMI query; the loop leaves when no job for this printer
+                    // remains, polling once per second, or after about 30 seconds.
                     StringCollection printJobs = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
 
                     qi.totalCopies = printJobs.Count;
 
-                    if (printJobs.Count == 0)
+                    if (printJobs.Count == 0 || waits-- <= 0)
                         break;
 
                     Thread.Sleep(1000);
@@ -278,9 +279,11 @@ namespace ValroVo
 
                 // A fresh printer object is used for the status poll. Refresh must succeed and
                 // systemStatus must be 'I', which the trace message treats as idle, before
-                // SendDonePrinting is sent; a failed Refresh just waits a second and tries again.
+                // SendDonePrinting is sent; a failed Refresh waits a second and tries again, for
+                // about 30 seconds.
                 LX900 printerChk = new LX900(Properties.Settings.Default.PrinterName, trace);
-                while (true)
+                waits = 30;
+                while (waits-- > 0)
                 {
                     if (printerChk.Refresh(2, 10))
                     {
@@ -318,9 +321,10 @@ namespace ValroVo
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "TESTOFFSETS: Feed Paper");
                 printer1.FeedPaper();
                 // After a one-second pause the loop polls with Refresh(2, 200) until the status is
-                // 'I' again, then logs that the feed is back.
+                // 'I' again, then logs that the feed is back, for about 30 seconds at most.
                 Thread.Sleep(1000);
-                while (true)
+                int feedWaits = 30;
+                while (feedWaits-- > 0)
                 {
                     if (printer1.Refresh(2, 200))
                     {
@@ -1169,7 +1173,7 @@ namespace ValroVo
                         fmsg.StartPosition = FormStartPosition.CenterParent;
                         fmsg.ShowDialog(this);
 
-                        UpdateOffsetValues();
+                        UpdateCutOffsetValues();
 
                         CutOffset = myPrinter.CutterOffset;
 

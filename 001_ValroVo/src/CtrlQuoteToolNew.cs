@@ -61,12 +61,14 @@ namespace ValroVo
         {
             // Decodes from the stream's current position, so the stream must stay open until this
             // handler has run.
-            Image i = Image.FromStream(streamToPrint);
-            // Fits the image to the margin width and keeps its aspect ratio; multiplying before
-            // the integer divide keeps precision, e.g. a 737x232 capture at a 650 wide margin gets
-            // height 232*650/737 = 204.
-            var boundsImage = new System.Drawing.Rectangle(e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, i.Height * e.MarginBounds.Width / i.Width);
-            e.Graphics.DrawImage(i, boundsImage, 0, 0, i.Width, i.Height, GraphicsUnit.Pixel);
+            using (Image i = Image.FromStream(streamToPrint))
+            {
+                // Fits the image to the margin width and keeps its aspect ratio; multiplying
+                // before the integer divide keeps precision, e.g. a 737x232 capture at a 650 wide
+                // margin gets height 232*650/737 = 204.
+                var boundsImage = new System.Drawing.Rectangle(e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, i.Height * e.MarginBounds.Width / i.Width);
+                e.Graphics.DrawImage(i, boundsImage, 0, 0, i.Width, i.Height, GraphicsUnit.Pixel);
+            }
         }
 
         public void StartPrint(Stream streamToPrint, string streamType)
@@ -122,17 +124,26 @@ namespace ValroVo
             g.ReleaseHdc(hdc_src);
             gr_dest.ReleaseHdc(hdc_dest);
 
+            gr_dest.Dispose();
+            g.Dispose();
+
             // Fixed name in the user's temp folder, so each print overwrites the previous file.
             String tmp = Path.GetTempPath() + "TorlafenQuote.jpg";
             Img.Save(tmp, System.Drawing.Imaging.ImageFormat.Jpeg);
+            Img.Dispose();
 
             FileStream s = new FileStream(tmp, FileMode.Open, FileAccess.Read);
-            StartPrint(s, "Image");
-            // Closing the stream first matters, because the delete below cannot remove a file that
-            // is still open.
-            s.Close();
-
-            if (File.Exists(tmp)) File.Delete(tmp);
+            try
+            {
+                StartPrint(s, "Image");
+            }
+            finally
+            {
+                // Closing the stream first matters, because the delete below cannot remove a file
+                // that is still open.
+                s.Close();
+                if (File.Exists(tmp)) File.Delete(tmp);
+            }
         }
         /// <summary>
         /// Reader for the selected printer's driver XML; created in Load and refreshed on every
@@ -295,6 +306,9 @@ namespace ValroVo
             {
                 Img.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
+            gr_dest.Dispose();
+            g.Dispose();
+            Img.Dispose();
         }
 
         private void doubleInputColorToner_ValueChanged(object sender, EventArgs e)

@@ -172,9 +172,8 @@ namespace ValroVo
 
                 myLX.FeedPaper();
 
-                // Exits only on cancellation, a nonzero systemError, or idle status at the
-                // expected stop. A Refresh that returns false skips both the checks and the
-                // one-second sleep, and the loop tries again at once.
+                // Exits on cancellation, a nonzero systemError, idle status at the expected stop,
+                // or a Refresh that returns false, which ends the move as failed.
                 while (true)
                 {
                     if ((bkgWkr != null) && (bkgWkr.CancellationPending == true))
@@ -225,6 +224,13 @@ namespace ValroVo
                         }
                         Thread.Sleep(1000);
                     }
+                    else
+                    {
+                        trace.TraceEvent(TraceEventType.Information, 1, "No status moving to TOF or PRESENT");
+                        trace.Flush();
+                        fSuccess = false;
+                        break;
+                    }
                 }
             }
 
@@ -264,6 +270,13 @@ namespace ValroVo
                             break;
                         }
                         Thread.Sleep(1000);
+                    }
+                    else
+                    {
+                        trace.TraceEvent(TraceEventType.Information, 1, "No status moving to RFID");
+                        trace.Flush();
+                        fSuccess = false;
+                        break;
                     }
                 }
 
@@ -402,6 +415,7 @@ namespace ValroVo
                 fTagFound = false;
                 foreach (RFIDTag arrayTag in tagsRead)
                 {
+                    fTagFound = false;
                     foreach (string tag in readTags)
                     {
                         // Compares each row with the tag text exactly as the reader returned it.
@@ -474,6 +488,8 @@ namespace ValroVo
                 count = 7;
                 for (; ; )
                 {
+                    // The worker's completion, which clears IsBusy, runs on this thread.
+                    Application.DoEvents();
                     if (backgroundWorker1.IsBusy == false)
                         break;
 
@@ -489,6 +505,7 @@ namespace ValroVo
                 count = 7;
                 for (; ; )
                 {
+                    Application.DoEvents();
                     if (backgroundWorkerBatchRun.IsBusy == false)
                         break;
 
@@ -504,6 +521,7 @@ namespace ValroVo
                 count = 7;
                 for (; ; )
                 {
+                    Application.DoEvents();
                     if (backgroundWorkerWriteTest.IsBusy == false)
                         break;
 
@@ -868,7 +886,7 @@ namespace ValroVo
 
             if (sTag.StartsWith("H"))
             {
-                sTag.Remove(0, 1);
+                sTag = sTag.Remove(0, 1);
             }
 
             tagsRead.Add(new RFIDTag(sTag));
@@ -1214,8 +1232,8 @@ namespace ValroVo
             EnableDisableBtns(true);
             if ((Properties.Settings.Default.RFIDLastAntCalPassed == true) &&
                 (Properties.Settings.Default.RFIDLastPosCalPassed == true) &&
-                (Properties.Settings.Default.RFIDReadPassPercent < Properties.Settings.Default.RFIDReadCalPercent) && 
-                (Properties.Settings.Default.RFIDWritePassPercent < Properties.Settings.Default.RFIDWriteCalPercent))
+                (Properties.Settings.Default.RFIDReadPassPercent <= Properties.Settings.Default.RFIDReadCalPercent) && 
+                (Properties.Settings.Default.RFIDWritePassPercent <= Properties.Settings.Default.RFIDWriteCalPercent))
             {
                 MessageBoxEx.Show(GetCalResultString(true), myStringHandler.GetString("RFIDCalibrationPassed"));
             }

@@ -475,7 +475,7 @@ namespace ValroVo
 						printerData.totalPagesInLastJob = 0;
 						if (!string.IsNullOrEmpty(printerData.lastPrintFile))
 						{
-							if (!printerData.lastPrintFile.StartsWith(currentPrintFile))
+							if (currentPrintFile == "" || !printerData.lastPrintFile.StartsWith(currentPrintFile))
 							{
 								trace.TraceEvent(TraceEventType.Information, 1, "!!! New Print File From " + currentPrintFile + " to " + printerData.lastPrintFile);
 								currentPrintFile = printerData.lastPrintFile;
@@ -588,9 +588,10 @@ namespace ValroVo
 					panelExStatus.Visible = true;
 				}
 			}
-			// State is assigned only after the branches, because they compare against the previous
-			// state; UpdateStatus then refreshes the main status text on every call.
+			// State and error are assigned only after the branches, because they compare against
+			// the previous values; UpdateStatus then refreshes the main status text on every call.
 			state = stateIn;
+			error = errorIn;
 			// Set the main string
 			UpdateStatus();
 		}

@@ -298,10 +298,7 @@ namespace ValroVo
 							}
 							else
 							{
-								// This message logs PrinterName from the settings, which at this
-								// point still holds the previous value rather than this match's
-								// name.
-								trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   Found UNCONNECTED Printer: " + Properties.Settings.Default.PrinterName);
+								trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   Found UNCONNECTED Printer: " + val.Properties["Name"].Value.ToString());
 								trace.Flush();
 							}
 						}
@@ -571,14 +568,14 @@ namespace ValroVo
         /// <summary>
         /// Creates a new NamedPipes object and opens the pipe pair named after the printer, for
         /// example \\.\Pipe\Label1_ToServer and \\.\Pipe\Label1_FromServer for a printer called
-        /// Label1. It retries every 3 seconds with no limit, so start-up waits here until the setup
-        /// succeeds.
+        /// Label1. It tries three times, 3 seconds apart; after that start-up goes on, and the pipe
+        /// watcher's Connect keeps retrying the setup.
         /// </summary>
         private void SetupPipe()
         {
             myPipes = new NamedPipes(trace);
 
-            while (true)
+            for (int tries = 0; tries < 3; tries++)
             {                
                 trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   Setting up pipe.");
                 trace.Flush();

@@ -68,9 +68,9 @@ namespace ValroVo
                         }
                     }
                     // Fields 3 to 6 are the cyan, magenta, yellow and black error flags, in that
-                    // order. Black is tested with StartsWith rather than equality, so any last
-                    // field beginning with "1" counts as set.
-                    if (splits.Length > 4)
+                    // order, read only when all four arrived. Black is tested with StartsWith
+                    // rather than equality, so any last field beginning with "1" counts as set.
+                    if (splits.Length > 6)
                     {
                         if (splits[3] == "1")
                         {

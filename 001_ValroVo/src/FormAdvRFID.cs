@@ -120,8 +120,8 @@ namespace ValroVo
         private void buttonX1_Click(object sender, EventArgs e)
         {
             // The whole sequence runs on the UI thread and blocks until the printer reaches a
-            // final state. fReady becomes false only when an error ends the first feed, and that
-            // skips the move to the RFID position.
+            // final state. fReady becomes false when an error or a failed read ends the first
+            // feed, and that skips the move to the RFID position.
             bool fReady = true; ;
 
             myLX.Refresh(1, 10);
@@ -134,11 +134,14 @@ namespace ValroVo
 
                 // Polls once a second. With presentMode 0 the wait ends at AtTOF, and with any
                 // other value at AtPresent; both also need systemStatus 'I'. A nonzero systemError
-                // ends the wait. A failed Refresh retries at once without the pause.
+                // or a failed Refresh ends the wait.
                 while (true)
                 {
                     if (!myLX.Refresh(2, 10))
-                        continue;
+                    {
+                        fReady = false;
+                        break;
+                    }
 
                     if (myLX.presentMode == 0)
                     {
@@ -185,12 +188,12 @@ namespace ValroVo
             if (fReady)
             {
                 myLX.MoveToRFIDRead();
-                // Uses the same polling rule as the feed loop, finishing at AtRFID with status 'I'
-                // or at a nonzero systemError.
+                // Uses the same polling rule as the feed loop, finishing at AtRFID with status 'I',
+                // at a nonzero systemError or at a failed Refresh.
                 while (true)
                 {
                     if (!myLX.Refresh(2, 10))
-                        continue;
+                        return;
 
                     if (myLX.systemStatus == 'I' && myLX.paperFlag == PaperFlag.AtRFID)
                     {

@@ -70,9 +70,8 @@ namespace ValroVo
             // CreateReport call below.
             ThreadExceptionHandler handler = new ThreadExceptionHandler(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\PTI\Drivers");
             DateTime now = DateTime.Now;
-            // The date and time fields are joined without zero padding, so month 1 day 12 and
-            // month 11 day 2 both begin the stamp with "112", and names can collide.
-            string timeStamp = ((now.Month.ToString() + now.Day.ToString()) + now.Year.ToString()) + "_" + ((now.Hour.ToString() + now.Minute.ToString()) + now.Second.ToString());
+            // The two-digit date and time fields are zero padded, so every time gives its own stamp.
+            string timeStamp = ((now.Month.ToString("00") + now.Day.ToString("00")) + now.Year.ToString()) + "_" + ((now.Hour.ToString("00") + now.Minute.ToString("00")) + now.Second.ToString("00"));
             string reportPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\TorlafenReport_" + timeStamp;
             // Refresh runs before ToString2 is read, so the report reflects the printer's current
             // state rather than the object's initial values.

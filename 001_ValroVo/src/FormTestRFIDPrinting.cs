@@ -56,7 +56,9 @@ namespace ValroVo
             sPrintFile = f[0];
             System.Drawing.Bitmap b = new Bitmap(sPrintFile);
             float fRatio = 0f;
-            if (b.Width > this.Height)
+            // An image wider, for its height, than the panel is fitted to the panel's width, any
+            // other to its height.
+            if ((float)b.Width / b.Height > (float)panelExErrorPict.Width / panelExErrorPict.Height)
             {
                 fRatio = (float)panelExErrorPict.Width / (float)b.Width;
             }
@@ -69,7 +71,13 @@ namespace ValroVo
             // turns a 724x338 image into 362x169.
             int nWidth = (int)(b.Width  * fRatio);
             int nHeight= (int)(b.Height * fRatio);
+            Image oldPicture = panelExErrorPict.Style.BackgroundImage;
             panelExErrorPict.Style.BackgroundImage = ResizeBitmap(b, nWidth, nHeight);
+            b.Dispose();
+            if (oldPicture != null)
+            {
+                oldPicture.Dispose();
+            }
         }
 
         public System.Drawing.Bitmap ResizeBitmap(System.Drawing.Bitmap b, int nWidth, int nHeight)
@@ -101,9 +109,10 @@ namespace ValroVo
             }
             
             // RunWorkerAsync throws if the worker is already busy, so the button is disabled first
-            // to block a second click.
+            // to block a second click. The run takes the inputs as they are now, read here on the
+            // UI thread.
             buttonX1.Enabled = false;
-            backgroundWorkerSendJob.RunWorkerAsync();
+            backgroundWorkerSendJob.RunWorkerAsync(new object[] { integerInput1.Value, doubleInputWidth.Value, doubleInputHeight.Value, textBoxXDataToEncode.Text });
         }
 
         private void integerInput1_ValueChanged(object sender, System.EventArgs e)
@@ -138,7 +147,8 @@ namespace ValroVo
         }
         private void backgroundWorkerSendJob_DoWork(object sender, DoWorkEventArgs e)
         {
-            for (int nIndex=0; nIndex < integerInput1.Value; nIndex ++)
+            object[] inputs = (object[])e.Argument;
+            for (int nIndex=0; nIndex < (int)inputs[0]; nIndex ++)
             {
                 // Cancellation is checked only between copies, so a job already being sent runs to
                 // the end.
@@ -148,11 +158,11 @@ namespace ValroVo
                 }
 
                 // Inches times 100, truncated toward zero: 4.0 gives 400 and 2.555 gives 255.
-                int nWidth  = (int)(doubleInputWidth.Value * 100);
-                int nHeight = (int)(doubleInputHeight.Value * 100);
+                int nWidth  = (int)((double)inputs[1] * 100);
+                int nHeight = (int)((double)inputs[2] * 100);
 
                 trace.TraceEvent(TraceEventType.Information, 1, "   Sending Print " + nIndex.ToString());
-                myReader.PrintAndEncode(sPrintFile, nWidth, nHeight, textBoxXDataToEncode.Text);
+                myReader.PrintAndEncode(sPrintFile, nWidth, nHeight, (string)inputs[3]);
                 // Waits one second after every copy, including the last.
                 Thread.Sleep(1000);
             }
@@ -161,9 +171,13 @@ namespace ValroVo
 
         private void backgroundWorkerSendJob_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Runs after either a normal finish or a cancellation, so the button is always enabled
-            // again.
+            // Runs after either a normal finish, a cancellation or an error, so the button is
+            // always enabled again; an error that ended the run is shown.
             buttonX1.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
         }
 
         private void FormTestRFIDPrinting_FormClosing(object sender, FormClosingEventArgs e)

@@ -364,6 +364,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 8);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 8);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -397,6 +398,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 5);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 5);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -431,6 +433,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 6);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 6);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch(Exception)
             {
@@ -462,6 +465,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 6);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 6);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -513,6 +517,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 20);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 20);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -548,6 +553,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 7);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 7);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -581,6 +587,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 5);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 5);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -629,6 +636,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 20);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 20);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -677,6 +685,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 20);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 20);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -726,6 +735,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -771,6 +781,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -812,6 +823,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -853,6 +865,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -888,6 +901,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -923,6 +937,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -958,6 +973,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -993,6 +1009,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -1024,6 +1041,7 @@ namespace ValroVo
                 IntPtr pBuf = Marshal.AllocCoTaskMem(bData.Length);
                 Marshal.Copy(bData, 0, pBuf, bData.Length);
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, bData.Length);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -1084,6 +1102,7 @@ namespace ValroVo
                 Marshal.Copy(bData, 0, pBuf, 32);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 32);
+                Marshal.FreeCoTaskMem(pBuf);
 
             }
             catch (Exception ex)
@@ -1137,6 +1156,7 @@ namespace ValroVo
                     IntPtr pBuf = Marshal.AllocCoTaskMem(20);
                     Marshal.Copy(bSendBytes, 0, pBuf, 20);
                     bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 20);
+                    Marshal.FreeCoTaskMem(pBuf);
                 }
                 catch (Exception ex)
                 {
@@ -1171,6 +1191,7 @@ namespace ValroVo
                 IntPtr pBuf = Marshal.AllocCoTaskMem(11);
                 Marshal.Copy(bSendBytes, 0, pBuf, 11);
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 11);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {
@@ -1198,6 +1219,7 @@ namespace ValroVo
                 Marshal.Copy(bSendBytes, 0, pBuf, 10);
 
                 bRet = myPrinter.SendBytesToPrinter(myPrinter.sPrinter, pBuf, 10);
+                Marshal.FreeCoTaskMem(pBuf);
             }
             catch (Exception ex)
             {

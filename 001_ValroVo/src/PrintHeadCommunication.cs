@@ -89,7 +89,7 @@ namespace ValroVo
 
             // When the class lookup fails, nothing is enumerated and the method returns an empty
             // list.
-            if (deviceInfoSet.ToInt32() != Constants.INVALID_HANDLE_VALUE)
+            if (deviceInfoSet.ToInt64() != Constants.INVALID_HANDLE_VALUE)
             {
                 bool moreItems = true;
                 int i = 0;
@@ -288,9 +288,17 @@ namespace ValroVo
 
 
             // Clearing runs before the handle is returned, so any exception it raises (an unknown
-            // product code, a timeout or a malformed reply) reaches the caller in place of a
-            // handle.
-            tryToClearPrinterOutputBuffer(handle, devicePath);
+            // product code, a timeout or a malformed reply) closes the handle and reaches the
+            // caller in place of it.
+            try
+            {
+                tryToClearPrinterOutputBuffer(handle, devicePath);
+            }
+            catch
+            {
+                handle.Dispose();
+                throw;
+            }
             
             
             return handle;
@@ -381,6 +389,10 @@ namespace ValroVo
             }
 
             // Only the bytes actually read are returned, trimmed from the 1000-byte buffer.
+            if (bytesRead == 0)
+            {
+                return new byte[0];
+            }
             byte[] returnBytes = getSectionOfByteArray(readBytes, 0, bytesRead - 1);
 
             return returnBytes; 
@@ -409,11 +421,12 @@ namespace ValroVo
             byte[] readBytes = new byte[1000];
             IntPtr pNative = new System.IntPtr(0);
             // This WriteFile takes a native pointer, so the command is copied to unmanaged memory,
-            // which is freed only after the reply has been read.
+            // which is needed only for the write and freed straight away.
             pNative = Marshal.AllocCoTaskMem(commandLength);
             Marshal.Copy(bytes, 0, pNative, commandLength);
 
             Constants.WriteFile(handle, pNative, commandLength, out bytesWritten, null);
+            Marshal.FreeCoTaskMem(pNative);
 
             
             // A partial write counts as failure.
@@ -464,13 +477,16 @@ namespace ValroVo
                 throw new System.IO.IOException("Reading from the printer timed out");
             }
 
+            // The read that carried the echo must also be longer than it.
+            if (bytesRead <= bytesWritten){
+                throw new System.IO.IOException("The printer output was not long enough");
+            }
+
             // returnBytes holds everything after the echo, and its first byte counts the bytes
             // that follow.
             byte[] returnBytes = getSectionOfByteArray(readBytes, bytesWritten, bytesRead - 1);
             int bytesInReturnBytes = returnBytes.Length - 1;
 
-
-            Marshal.FreeCoTaskMem(pNative);                  
  
             
             // Example: 14 bytes read after a 10-byte echo leave returnBytes with 4 bytes and

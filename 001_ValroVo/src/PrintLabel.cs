@@ -40,8 +40,8 @@ namespace ValroVo {
 
         #region OpenPrinter
         /// <summary>
-        /// pd is passed by reference to the first element of a three-uint array, so the native call
-        /// reads the whole array as one defaults block.
+        /// pd is passed by reference to the first element of a uint array sized for two pointers
+        /// and an access mask, so the native call reads the whole array as one defaults block.
         /// </summary>
         [DllImport("winspool.Drv", EntryPoint = "OpenPrinterA", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
         public static extern bool OpenPrinter([MarshalAs(UnmanagedType.LPStr)] string szPrinter, out IntPtr hPrinter, ref uint pd);
@@ -134,9 +134,9 @@ namespace ValroVo {
             Int32 REG_DWORD = 0x03;
             pSet[0] = 0;
             pSet[1] = 0;
-            // Defaults block for OpenPrinter: the first two slots stay zero and the third is 4.
-            uint[] pdef=new uint[3];
-            pdef[2]=4;
+            // Defaults block for OpenPrinter: two null pointers, then the access mask 4.
+            uint[] pdef=new uint[IntPtr.Size / 2 + 1];
+            pdef[IntPtr.Size / 2]=4;
             // Starting at 2 and looping while the count is still >= 0 gives up to three passes,
             // each of which opens the printer, writes the value, reads it back and closes the
             // handle again.
@@ -155,6 +155,7 @@ namespace ValroVo {
                     else
                     {
                         Marshal.GetLastWin32Error();
+                        bSuccess = false;
                     }
 
                     // Get the printer data back.
@@ -220,9 +221,9 @@ namespace ValroVo {
             // Copy the managed byte array into the unmanaged array.
             Marshal.Copy(pBytes, 0, pUnmanagedBytes, 6);
             // Send the unmanaged bytes to the printer.
-            SendBytesToPrinter(sPrinter, pUnmanagedBytes, 6);
+            bool bSuccess = SendBytesToPrinter(sPrinter, pUnmanagedBytes, 6);
             Marshal.FreeCoTaskMem(pUnmanagedBytes);
-            return true;
+            return bSuccess;
         }
 
         /// <summary>
@@ -249,9 +250,9 @@ namespace ValroVo {
             // the string to ANSI text.
             pBytes = Marshal.StringToCoTaskMemAnsi(szString);
             // Send the converted ANSI string to the printer.
-            SendBytesToPrinter(sPrinter, pBytes, dwCount);
+            bool bSuccess = SendBytesToPrinter(sPrinter, pBytes, dwCount);
             Marshal.FreeCoTaskMem(pBytes);
-            return true;
+            return bSuccess;
         }
 
         /// <summary>
@@ -296,8 +297,9 @@ namespace ValroVo {
             IntPtr hPrinter = new IntPtr(0);
             PrintLabel.DOCINFOA di = new PrintLabel.DOCINFOA();
             bool bSuccess = false;
-            uint[] pd = new uint[3];
-            pd[2] = 4;
+            // Two null pointers, then the access mask 4, as in ReadBytesFromPrinter.
+            uint[] pd = new uint[IntPtr.Size / 2 + 1];
+            pd[IntPtr.Size / 2] = 4;
 
             // Set up the DOCINFO structure.
             di.pDocName = "Driver";
@@ -358,8 +360,8 @@ namespace ValroVo {
         void printDoc_PrintPage(object sender, PrintPageEventArgs e) {
             // The image is loaded from sFile when the page is rendered and drawn at the top-left
             // corner at its own size.
-            Image img = Image.FromFile(sFile);
-            e.Graphics.DrawImage(img, 0, 0);
+            using (Image img = Image.FromFile(sFile))
+                e.Graphics.DrawImage(img, 0, 0);
         }
 
 

@@ -41,9 +41,9 @@ namespace ValroVo
                 + ex.StackTrace;
 
             DateTime theDate = DateTime.Now;
-            // Month, day, year, then hour, minute and second, each written without zero padding.
-            string dt = theDate.Month.ToString() + theDate.Day.ToString() + theDate.Year.ToString() + "_" +
-                theDate.Hour.ToString() + theDate.Minute.ToString() + theDate.Second.ToString();
+            // Month, day, year, then hour, minute and second, each two-digit field zero padded.
+            string dt = theDate.Month.ToString("00") + theDate.Day.ToString("00") + theDate.Year.ToString() + "_" +
+                theDate.Hour.ToString("00") + theDate.Minute.ToString("00") + theDate.Second.ToString("00");
             string report = SettingsPath + "\\Crash_" + dt;
             CreateReport(report, errorMsg);
 

@@ -81,10 +81,11 @@ namespace ValroVo
 		{
 			// Starts from an empty document on every save, so the file holds exactly the elements
 			// written below and nothing left over from an earlier load. Returns true when the file
-			// was written, and false after tracing the exception.
-			xmlDoc = new XmlDocument();
+			// was written, and false after tracing the exception. The new document is made under
+			// the lock, so a save on another thread cannot swap it mid-build.
 			lock(this)
 			{
+				xmlDoc = new XmlDocument();
 				XmlDeclaration xmldecl;
 				// The XML declaration must be the document's first child, ahead of the root
 				// element.
@@ -196,9 +197,11 @@ namespace ValroVo
 				{
 					// FileShare.ReadWrite allows the file to be read while another handle has it
 					// open for writing.
-					FileStream file = new FileStream(labelPrinterFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-					xmlDoc.Load(file);
-					file.Close();
+					using (FileStream file = new FileStream(labelPrinterFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+					{
+						xmlDoc.Load(file);
+						file.Close();
+					}
 				}
 				catch(Exception)
 				{

@@ -22,7 +22,7 @@ namespace WinDriverInstaller
 
                 // Integer kilobytes above 1024, so rollover starts once the file reaches 1025 KB
                 // (1,049,600 bytes).
-                if ((fi.Length / 1024) > 1024)
+                if (fi.Exists && (fi.Length / 1024) > 1024)
                 {
                     // The listener's own handle is released first so the file can be reopened for
                     // truncation.

@@ -24,7 +24,12 @@ namespace WinDriverInstaller
             try
             {
                 trace.TraceEvent(TraceEventType.Information, 1, "Installing " + args[1] + " from " + args[0]);
-                TorlafenPlugin.InstallPrinter(args[0], args[1]);
+                int installed = TorlafenPlugin.InstallPrinter(args[0], args[1]);
+                if (installed != 1)
+                {
+                    trace.TraceEvent(TraceEventType.Critical, 1, "Install failed: copying " + args[1] + " to the driver store gave error " + installed);
+                    return 1;
+                }
                 if (TorlafenPlugin.IsDevicePluggedIn(args[2], args[3]) == 0)
                 {
                     trace.TraceEvent(TraceEventType.Information, 1, "Device " + args[2] + ":" + args[3] + " not plugged in, driver staged only");

@@ -101,7 +101,7 @@ namespace WinDriverInstaller
             public int cbSize;
             public System.Guid ClassGuid;
             public int DevInst;
-            public int Reserved;
+            public IntPtr Reserved;
         }
 
         public static System.Guid GUID_DEVCLASS_USB = new Guid(0x36fc9e60, 0xc465, 0x11cf, 0x80, 0x56, 0x44, 0x45, 0x53, 0x54, 0x00, 0x00);
@@ -154,7 +154,7 @@ namespace WinDriverInstaller
 
         /// <summary>
         /// sCurPath is the folder holding the driver package; sInfFile is a file name inside it,
-        /// not a path.
+        /// not a path. Returns 1 on success, otherwise the Win32 error code of the INF copy.
         /// </summary>
         public static int InstallPrinter(string sCurPath, string sInfFile)
         {
@@ -171,6 +171,7 @@ namespace WinDriverInstaller
             int outCopy = 256;
             string lpDestinationPartName = new string('\0', 256);
             bool retCopy = false;
+            int iRet = 1;
 
             // SP_COPY_DELETESOURCE removes the staged INF once it is copied into the system INF
             // store.
@@ -179,11 +180,12 @@ namespace WinDriverInstaller
             {
                 Win32Exception e = new Win32Exception(Marshal.GetLastWin32Error());
                 int err = Marshal.GetLastWin32Error();
+                iRet = err;
             }
 
             // The staging folder is deleted whether or not the copy succeeded.
             System.IO.Directory.Delete(sTempPath,true);
-            return 1;
+            return iRet;
         }
 
         /// <summary>
@@ -235,7 +237,7 @@ namespace WinDriverInstaller
                 return iErr;
             }
 
-            trace.TraceEvent(TraceEventType.Critical, 1, "UpdateDriverForPlugAndPlayDevicesA OK");
+            trace.TraceEvent(TraceEventType.Information, 1, "UpdateDriverForPlugAndPlayDevicesA OK");
             return (int)uiResult;
         }
     }

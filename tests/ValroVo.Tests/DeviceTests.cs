@@ -143,6 +143,9 @@ namespace ValroVo.Tests
 
             Assert.Equal(1, Install(Path.Combine(Root, "missing"), "label900.inf", "0f25", "0022"));
             Assert.Contains("Install failed", File.ReadAllText(log));
+
+            Assert.Equal(1, Install(driver, "other.inf", "0f25", "0027"));      // no such INF in the package
+            Assert.Contains("other.inf to the driver store gave error", File.ReadAllText(log));
         }
     }
 }

@@ -81,8 +81,30 @@ namespace ValroVo.Tests
                         Assert.Equal(code, form.error);
                         Driver(form, "status,I,job.prn,120,0,0,0,0,1000000,1000000,1000000,1000000");
                     }
+
+                using (new Dialogs(form))
+                {
+                    Driver(form, "error,21,1,1,0");                                      // fewer ink flags than usual
+                    Assert.Equal(Errors.StockNeeded, form.error);
+                    Call(form, "SetMainState", Form1.MainState.Idle, Errors.NoError);   // the queue emptied
+                    DevComponents.DotNetBar.TabControl tabs = Get<DevComponents.DotNetBar.TabControl>(form, "tabControl1");
+                    tabs.SelectedTab = Get<TabItem>(form, "tabItemCarts");
+                    Call(form, "SetMainState", Form1.MainState.Idle, Errors.NoError);   // the same state again
+                    Assert.Equal(Get<TabItem>(form, "tabItemCarts"), tabs.SelectedTab);
+                }
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ConcurrentSavesOfThePrinterXmlAllSucceed()
+        {
+            XMLLabelPrinter xml = new XMLLabelPrinter(DataDir + "LabelX.xml", Trace) { lastPrintFile = "a.prn" };
+            System.Threading.Tasks.Task[] savers = Enumerable.Range(0, 2).Select(n => System.Threading.Tasks.Task.Run(() =>
+            {
+                for (int i = 0; i < 300; i++) Assert.True(xml.CreateXMLAndSave());
+            })).ToArray();
+            System.Threading.Tasks.Task.WaitAll(savers);
         }
     
         [Fact]

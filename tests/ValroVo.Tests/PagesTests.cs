@@ -34,6 +34,13 @@ namespace ValroVo.Tests
                     Click(page, "buttonXTestOffsets");
                     Assert.True(Received(printer).Contains("4F 46 46 53 45 54 20 54 45 53 54"), string.Join("|", dialogs.Seen));   // test.prn
 
+                    AddJob(printer, 5, "stuck.prn");                                      // a job that never leaves the queue
+                    string stuck = System.IO.Path.Combine(Root, printer, "jobs", "5");
+                    new System.Threading.Thread(() => { System.Threading.Thread.Sleep(70000); System.IO.File.Delete(stuck); }).Start();
+                    System.Diagnostics.Stopwatch waited = System.Diagnostics.Stopwatch.StartNew();
+                    Click(page, "buttonXTestOffsets");
+                    Assert.True(waited.ElapsedMilliseconds < 60000, "the test print gives up waiting");
+
                     page.SetMode(CtrlOffsets.OffsetsMode.Sensor);
                     Click(page, "buttonXContinuous");
                     Assert.Contains(dialogs.Seen, d => d.Contains("The sensor mode was set."));
@@ -63,6 +70,8 @@ namespace ValroVo.Tests
                     Assert.Equal((byte)'B', Status(printer)[46]);                     // the printer is changing
                     for (int i = 0; i < 3; i++) Click(page, "buttonXFWD");
                     Assert.Equal((byte)'I', Status(printer)[46]);
+                    Click(page, "buttonXChange");                                         // again, while the first change still waits
+                    for (int i = 0; i < 3; i++) Click(page, "buttonXFWD");
                     Assert.True(Pump(() => Get<LabelX>(page, "labelXDesc").Text.Contains("The magenta cartridge is missing."), 40000));
                     Assert.StartsWith("<b>The cartridges were not installed correctly.</b>", Get<LabelX>(page, "labelXDesc").Text);
 

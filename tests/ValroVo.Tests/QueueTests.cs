@@ -142,6 +142,30 @@ namespace ValroVo.Tests
         }
 
         [Fact]
+        public void AStartWhileThePipeIsTakenOpensAndConnectsLater()
+        {
+            string printer = AddPrinter("LabelT");
+            NamedPipeServerStream taken = new NamedPipeServerStream(printer + "_ToServer", PipeDirection.In);
+            new System.Threading.Thread(() => { System.Threading.Thread.Sleep(20000); taken.Dispose(); }).Start();
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Form1 form = StartMonitor(printer);
+            try
+            {
+                Assert.True(watch.ElapsedMilliseconds < 15000, "the window opens while the pipe is taken");
+                using (NamedPipeClientStream toServer = new NamedPipeClientStream(".", printer + "_ToServer", PipeDirection.Out))
+                using (NamedPipeClientStream fromServer = new NamedPipeClientStream(".", printer + "_FromServer", PipeDirection.In))
+                {
+                    Pump(() => watch.ElapsedMilliseconds > 21000, 25000);              // the pipe is free again
+                    Assert.True(Pump(() => { try { toServer.Connect(100); return true; } catch (TimeoutException) { return false; } }, 20000));
+                    fromServer.Connect(5000);
+                    new StreamWriter(toServer) { AutoFlush = true }.WriteLine("ink");
+                    Assert.True(Pump(() => Get<DevComponents.DotNetBar.TabControl>(form, "tabControl1").SelectedTab == Get<TabItem>(form, "tabItemCarts")));
+                }
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void TheReportStopsAtTheZipLicence()
         {
             string printer = AddPrinter("LabelR");

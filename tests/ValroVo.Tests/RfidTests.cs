@@ -26,6 +26,16 @@ namespace ValroVo.Tests
 
         private string Tags() { return File.ReadAllText(Path.Combine(Root, printer, "rfid_tags")); }
 
+        /// <summary>Runs a move to the tag with the printer silent; true when it ends in time.</summary>
+        private bool EndsWithoutStatus(Action move)
+        {
+            byte[] status = Status(printer);
+            File.Delete(Path.Combine(Root, printer, "status"));
+            bool ended = System.Threading.Tasks.Task.Run(move).Wait(60000);   // a silent read takes some seconds
+            File.WriteAllBytes(Path.Combine(Root, printer, "status"), status);
+            return ended;
+        }
+
         [Fact]
         public void TheRfidTabReadsWritesAndCalibrates()
         {
@@ -68,8 +78,11 @@ namespace ValroVo.Tests
                     Click(page, "buttonXStopReading");
                     Assert.True(Pump(() => !Get<System.ComponentModel.BackgroundWorker>(page, "backgroundWorkerWriteTest").IsBusy));
 
+                    Assert.True(EndsWithoutStatus(() => Call(page, "MoveToRFID", new object[] { null })), "move without status");
+
                     string calibrations = Harness.DataDir + "RFIDCalibrations.txt";
                     File.Delete(calibrations);
+                    ValroVo.Properties.Settings.Default["RFIDReadPassPercent"] = 100;          // every read must pass: 100% passes
                     Click(page, "buttonXCalibrate");
                     Assert.True(Pump(() => File.Exists(calibrations), 60000));
                     Assert.True(ValroVo.Properties.Settings.Default.RFIDLastAntCalPassed && ValroVo.Properties.Settings.Default.RFIDLastPosCalPassed);
@@ -77,7 +90,11 @@ namespace ValroVo.Tests
                     Assert.True(Pump(() => dialogs.Seen.Any(d => d.Contains("Calibration Passed"))));
                 }
             }
-            finally { form.Close(); }
+            finally
+            {
+                ValroVo.Properties.Settings.Default["RFIDReadPassPercent"] = 80;
+                form.Close();
+            }
         }
 
         [Fact]
@@ -98,6 +115,7 @@ namespace ValroVo.Tests
                     Click(console, "buttonXLastCal");                                      // the last calibration
                     Assert.Contains(dialogs.Seen, d => d.Contains("24"));
                 }
+                Assert.True(EndsWithoutStatus(() => Call(console, "buttonX1_Click", null, EventArgs.Empty)), "move without status");
             }
             finally { console.Close(); }
 
@@ -117,9 +135,17 @@ namespace ValroVo.Tests
                 Get<DevComponents.DotNetBar.Controls.TextBoxX>(print, "textBoxXDataToEncode").Text = "XY";
                 Get<IntegerInput>(print, "integerInput1").Value = 2;
                 Click(print, "buttonX1");
+                Get<IntegerInput>(print, "integerInput1").Value = 4;                   // an edit during the run
                 Assert.True(Pump(() => Get<ButtonX>(print, "buttonX1").Enabled, 20000));
                 Assert.Equal("H5859", Tags().Split('\n')[0]);
                 Assert.Equal(2, Received(printer).Split('\n').Count(l => l.Contains("57 52 49 54 45")));   // two WRITE commands
+
+                File.Delete(Path.Combine(Root, "label.png"));                          // the picture is gone
+                using (Dialogs dialogs = new Dialogs(print))
+                {
+                    Click(print, "buttonX1");
+                    Assert.True(Pump(() => dialogs.Seen.Count > 0, 20000), "the failed copy is reported");
+                }
             }
             finally { print.Close(); }
         }

@@ -40,6 +40,7 @@ namespace ValroVo.Classes
             catch (Exception ex)
             {
                 Trace("PIPE: setup failed " + ex.Message);
+                Disconnect();
                 return false;
             }
         }
