@@ -291,6 +291,8 @@ namespace ValroVo
             // Free handles to the drawing surfaces
             g.ReleaseHdc(hdc_src);
             gr_dest.ReleaseHdc(hdc_dest);
+            gr_dest.Dispose();
+            g.Dispose();
 
             // http://msdn.microsoft.com/en-us/library/system.windows.forms.saveFileDialog.aspx
 
@@ -306,8 +308,6 @@ namespace ValroVo
             {
                 Img.Save(saveFileDialog1.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
             }
-            gr_dest.Dispose();
-            g.Dispose();
             Img.Dispose();
         }
 

@@ -200,7 +200,6 @@ namespace ValroVo
 					using (FileStream file = new FileStream(labelPrinterFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
 						xmlDoc.Load(file);
-						file.Close();
 					}
 				}
 				catch(Exception)

@@ -43,6 +43,7 @@ namespace ValroVo.Tests
             SetStatus(printer, 88, 0x01);                                               // output mode: present
             Form1 form = StartMonitor(printer);
             CtrlRFID page = Get<CtrlRFID>(form, "ctrlRFID");
+            int passPercent = ValroVo.Properties.Settings.Default.RFIDReadPassPercent;
             try
             {
                 using (Dialogs dialogs = new Dialogs(form))
@@ -92,7 +93,7 @@ namespace ValroVo.Tests
             }
             finally
             {
-                ValroVo.Properties.Settings.Default["RFIDReadPassPercent"] = 80;
+                ValroVo.Properties.Settings.Default["RFIDReadPassPercent"] = passPercent;
                 form.Close();
             }
         }
