@@ -1,12 +1,8 @@
 using System;
-using System.Linq;
-using System.Text;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.ComponentModel;
-using System.Management;
 
 namespace WinDriverInstaller
 {
@@ -31,7 +27,7 @@ namespace WinDriverInstaller
         [DllImport("setupapi.dll" , EntryPoint ="SetupDiEnumDeviceInfo" )]
         public static extern bool SetupDiEnumDeviceInfo (
             IntPtr DeviceInfoSet,
-            int Supplies,
+            int MemberIndex,
             ref SP_DEVINFO_DATA DeviceInfoData
             );
 
@@ -116,7 +112,6 @@ namespace WinDriverInstaller
         public static int IsDevicePluggedIn(string sVendorID, string sProductID)
         {
             int iIndex = 0;
-            int iIndex2 = 0;
             int iPlugged = 0;
             IntPtr DeviceInfoSet = SetupDiGetClassDevs(ref GUID_DEVCLASS_USB, IntPtr.Zero, IntPtr.Zero, DIGCF_DEVICEINTERFACE);
 
@@ -125,9 +120,8 @@ namespace WinDriverInstaller
             // rejects the call.
             info.cbSize = Marshal.SizeOf(typeof(SP_DEVINFO_DATA));
 
-            iIndex = 1;
-            // Stops when SetupDiEnumDeviceInfo reports no more items at index iIndex2.
-            while (SetupDiEnumDeviceInfo(DeviceInfoSet, iIndex2, ref info))
+            // Stops when SetupDiEnumDeviceInfo reports no more items at index iIndex.
+            while (SetupDiEnumDeviceInfo(DeviceInfoSet, iIndex, ref info))
             {
                 uint requiredSize;
                 uint PropertyRegDataType;
@@ -144,7 +138,7 @@ namespace WinDriverInstaller
                     iPlugged++;
                     break;
                 }
-                iIndex2++;
+                iIndex++;
             }
 
             // Frees the list from SetupDiGetClassDevs on both the match and no-match paths.
@@ -158,13 +152,11 @@ namespace WinDriverInstaller
         /// </summary>
         public static int InstallPrinter(string sCurPath, string sInfFile)
         {
-            string sPath;
             string sTempPath = System.IO.Path.GetTempPath();
             // GetTempPath ends in a separator, so "printer.inf" stages into "%TEMP%\printer".
             sTempPath += System.IO.Path.GetFileNameWithoutExtension(sInfFile);
 
             CopyFolder(sCurPath, sTempPath);
-            sPath = sTempPath;
 
             string sInfFileName = sTempPath + "\\" + sInfFile;
             string lpDestinationName = new string('\0', 256);
@@ -178,9 +170,7 @@ namespace WinDriverInstaller
             retCopy = SetupCopyOEMInf(sInfFileName, null, OemSourceMediaType.SPOST_PATH, OemCopyStyle.SP_COPY_DELETESOURCE, lpDestinationName, 256, ref outCopy, lpDestinationPartName);
             if (!retCopy)
             {
-                Win32Exception e = new Win32Exception(Marshal.GetLastWin32Error());
-                int err = Marshal.GetLastWin32Error();
-                iRet = err;
+                iRet = Marshal.GetLastWin32Error();
             }
 
             // The staging folder is deleted whether or not the copy succeeded.
