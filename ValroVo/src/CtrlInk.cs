@@ -1131,7 +1131,7 @@ namespace ValroVo
             myLabel.sPrinter = ValroVo.Properties.Settings.Default.PrinterName;
 
             LX900 tmpLX = new LX900(ValroVo.Properties.Settings.Default.PrinterName, trace);
-            SensorMode tmpSenorMode = SensorMode.unknown;
+            SensorMode tmpSensorMode = SensorMode.unknown;
             PresentMode tmpPresentMode = PresentMode.NoPresent;
             // These are the saved modes; they keep these starting values if the first status read
             // fails.
@@ -1140,34 +1140,34 @@ namespace ValroVo
             trace.Flush();
 
             bool result = true;
-            int setSenorModeRetryCount;
+            int setSensorModeRetryCount;
           
 
             // This first read must succeed before anything is changed, because the saved sensor
             // mode comes from it.
             if (tmpLX.Refresh(0x2, 50))
             {
-                tmpSenorMode = tmpLX.TOFSensoMode;
+                tmpSensorMode = tmpLX.TOFSensorMode;
                 tmpPresent = tmpLX.presentMode;
            
                 //Set mode to continuous
-                trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Sensor Mode from " + tmpSenorMode.ToString() + " to continuous");
+                trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Sensor Mode from " + tmpSensorMode.ToString() + " to continuous");
                 // The counter is post-incremented, so the test fails for the values 0 to 15 and
                 // passes at 16. That gives 17 reads with 16 one-second sleeps between them, about
                 // 16 seconds, before the step gives up.
-                setSenorModeRetryCount = 0;
+                setSensorModeRetryCount = 0;
                 if (tmpLX.SetSensorMode(SensorMode.continuous))
                 {
                     while (true)
                     {
                         tmpLX.Refresh(0x2, 50);
-                        if (tmpLX.TOFSensoMode == SensorMode.continuous)
+                        if (tmpLX.TOFSensorMode == SensorMode.continuous)
                         {
                             result = true;
                             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Sensor Mode set to continuous");
                             break;
                         }
-                        if (setSenorModeRetryCount++ > 15)
+                        if (setSensorModeRetryCount++ > 15)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Error exceeded retries after setting sensor");
                             result = false;
@@ -1188,7 +1188,7 @@ namespace ValroVo
                 tmpPresentMode = tmpLX.presentModeEnum;
 
                 //Set mode to do not present
-                setSenorModeRetryCount = 0;
+                setSensorModeRetryCount = 0;
                 trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Present Mode from " + tmpPresent.ToString() + " to do not present");
                 if (tmpLX.SetPresent(PresentMode.NoPresent))
                 {
@@ -1202,7 +1202,7 @@ namespace ValroVo
                             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Present Mode set to Do not present");
                             break;
                         }
-                        if (setSenorModeRetryCount++ > 15)
+                        if (setSensorModeRetryCount++ > 15)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Error exceeded retries after setting Present");
                             result = false;
@@ -1323,24 +1323,24 @@ namespace ValroVo
             tmpLX.FeedButtonPress();
 
             //Wait to set sensor back
-            setSenorModeRetryCount = 0;
-            trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Sensor mode back to " + tmpSenorMode.ToString());
+            setSensorModeRetryCount = 0;
+            trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Sensor mode back to " + tmpSensorMode.ToString());
             // The sensor mode is restored only if it was read at the start. SetSensorMode's return
             // value is ignored, and the same 17-read loop confirms the change.
-            if (tmpSenorMode != SensorMode.unknown)
+            if (tmpSensorMode != SensorMode.unknown)
             {
-                tmpLX.SetSensorMode(tmpSenorMode);
+                tmpLX.SetSensorMode(tmpSensorMode);
                
                 while (true)
                 {
                     tmpLX.Refresh(0x2, 50);
-                    if (tmpLX.TOFSensoMode == tmpSenorMode)
+                    if (tmpLX.TOFSensorMode == tmpSensorMode)
                     {
-                        trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Sensor Mode set to " + tmpSenorMode.ToString());
+                        trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Sensor Mode set to " + tmpSensorMode.ToString());
                         result = true;
                         break;
                     }
-                    if (setSenorModeRetryCount++ > 15)
+                    if (setSensorModeRetryCount++ > 15)
                     {
                         trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Failed to set Sensor Mode back (retries)");
                         result = false;
@@ -1352,7 +1352,7 @@ namespace ValroVo
             System.Threading.Thread.Sleep(2000);
 
             trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Setting Present mode back to " + tmpPresent.ToString());
-            setSenorModeRetryCount = 0;
+            setSensorModeRetryCount = 0;
             // Restores the saved present mode unless tmpPresent is 99. It confirms the change by
             // comparing the byte read back with the saved byte. e.Result stays unset on this path,
             // and the completion handler does not read it.
@@ -1369,7 +1369,7 @@ namespace ValroVo
                         result = true;
                         break;
                     }
-                    if (setSenorModeRetryCount++ > 15)
+                    if (setSensorModeRetryCount++ > 15)
                     {
                         trace.TraceEvent(TraceEventType.Information, 1, "ALIGN: Failed to set Present Mode back (retries)");
                         result = false;
@@ -1640,7 +1640,7 @@ namespace ValroVo
             byte tmpPresent = 0xFF;
             SensorMode tmpSensorMode = SensorMode.unknown;
             PresentMode tmpPresentMode = PresentMode.NoPresent;
-            int setSenorModeRetryCount;
+            int setSensorModeRetryCount;
            
             // The purge starts through the local LX900, but its end is watched through the shared
             // myLX field. The loop has no time limit. It ends after six reads in a row show no
@@ -1693,24 +1693,24 @@ namespace ValroVo
             // each confirmation.
             if (tmpLX.Refresh(2, 50))
             {
-                tmpSensorMode = tmpLX.TOFSensoMode;
+                tmpSensorMode = tmpLX.TOFSensorMode;
                 tmpPresent = tmpLX.presentMode;
 
                 //Set mode to continuous
                 trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Setting Sensor Mode from " + tmpSensorMode.ToString() + " to continuous");
-                setSenorModeRetryCount = 0;
+                setSensorModeRetryCount = 0;
                 if (tmpLX.SetSensorMode(SensorMode.continuous))
                 {
                     while (true)
                     {
                         tmpLX.Refresh(0x2, 50);
-                        if (tmpLX.TOFSensoMode == SensorMode.continuous)
+                        if (tmpLX.TOFSensorMode == SensorMode.continuous)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Sensor Mode set to continuous");
                             result = true;
                             break;
                         }
-                        if (setSenorModeRetryCount++ > 15)
+                        if (setSensorModeRetryCount++ > 15)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Error exceeded retries after setting sensor");
                             result = false;
@@ -1729,7 +1729,7 @@ namespace ValroVo
                 tmpPresentMode = tmpLX.presentModeEnum;
 
                 //Set mode to do not present
-                setSenorModeRetryCount = 0;
+                setSensorModeRetryCount = 0;
                 trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Setting Present Mode from " + tmpPresent.ToString() + " to do not present");
                 if (tmpLX.SetPresent(PresentMode.NoPresent))
                 {
@@ -1741,7 +1741,7 @@ namespace ValroVo
                             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Present Mode set to Do not present");
                             break;
                         }
-                        if (setSenorModeRetryCount++ > 15)
+                        if (setSensorModeRetryCount++ > 15)
                         {
                             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Error exceeded retries after setting Present");
                             result = false;
@@ -1847,7 +1847,7 @@ namespace ValroVo
             System.Threading.Thread.Sleep(2000);
 
             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Setting Sensor mode back to " + tmpSensorMode.ToString());
-            setSenorModeRetryCount = 0;
+            setSensorModeRetryCount = 0;
             // The sensor mode is restored only if it was read at the start, and the same 17-read
             // loop confirms it.
             if (tmpSensorMode != SensorMode.unknown)
@@ -1857,13 +1857,13 @@ namespace ValroVo
                 while (true)
                 {
                     tmpLX.Refresh(0x2, 50);
-                    if (tmpLX.TOFSensoMode == tmpSensorMode)
+                    if (tmpLX.TOFSensorMode == tmpSensorMode)
                     {
                         trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Sensor Mode set to " + tmpSensorMode.ToString());
                         result = true;
                         break;
                     }
-                    if (setSenorModeRetryCount++ > 15)
+                    if (setSensorModeRetryCount++ > 15)
                     {
                         trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Failed to set Sensor Mode back (retries)");
                         result = false;
@@ -1875,7 +1875,7 @@ namespace ValroVo
             System.Threading.Thread.Sleep(2000);
 
             trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Setting Present mode back to " + tmpPresent.ToString());
-            setSenorModeRetryCount = 0;
+            setSensorModeRetryCount = 0;
             // Restores the present mode unless tmpPresent is 99, and confirms it by comparing the
             // byte read back with the saved one.
             if (tmpPresent != 99)
@@ -1891,7 +1891,7 @@ namespace ValroVo
                         result = true;
                         break;
                     }
-                    if (setSenorModeRetryCount++ > 15)
+                    if (setSensorModeRetryCount++ > 15)
                     {
                         trace.TraceEvent(TraceEventType.Information, 1, "CLEAN: Failed to set Present Mode back (retries)");
                         result = false;

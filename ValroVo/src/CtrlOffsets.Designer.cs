@@ -39,7 +39,7 @@ namespace ValroVo
             this.buttonXRewinderMode = new DevComponents.DotNetBar.ButtonX();
             this.panelExRewinderModes = new DevComponents.DotNetBar.PanelEx();
             this.buttonXSetCutPosition = new DevComponents.DotNetBar.ButtonX();
-            this.buttonXTestCutPositon = new DevComponents.DotNetBar.ButtonX();
+            this.buttonXTestCutPosition = new DevComponents.DotNetBar.ButtonX();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.integerInputCutPosition = new DevComponents.Editors.IntegerInput();
             this.radioButtonCutEvery = new System.Windows.Forms.RadioButton();
@@ -365,7 +365,7 @@ namespace ValroVo
             this.panelExRewinderModes.CanvasColor = System.Drawing.SystemColors.Control;
             this.panelExRewinderModes.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
             this.panelExRewinderModes.Controls.Add(this.buttonXSetCutPosition);
-            this.panelExRewinderModes.Controls.Add(this.buttonXTestCutPositon);
+            this.panelExRewinderModes.Controls.Add(this.buttonXTestCutPosition);
             this.panelExRewinderModes.Controls.Add(this.labelX1);
             this.panelExRewinderModes.Controls.Add(this.integerInputCutPosition);
             this.panelExRewinderModes.Controls.Add(this.radioButtonCutEvery);
@@ -406,17 +406,17 @@ namespace ValroVo
             this.buttonXSetCutPosition.Text = "Set";
             this.buttonXSetCutPosition.Click += new System.EventHandler(this.buttonXSetCutPosition_Click);
             // 
-            // buttonXTestCutPositon
+            // buttonXTestCutPosition
             // 
-            this.buttonXTestCutPositon.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.buttonXTestCutPositon.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.buttonXTestCutPositon.Location = new System.Drawing.Point(627, 166);
-            this.buttonXTestCutPositon.Name = "buttonXTestCutPositon";
-            this.buttonXTestCutPositon.Size = new System.Drawing.Size(75, 23);
-            this.buttonXTestCutPositon.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.buttonXTestCutPositon.TabIndex = 91;
-            this.buttonXTestCutPositon.Text = "Test";
-            this.buttonXTestCutPositon.Click += new System.EventHandler(this.buttonXTestCutPosition_Click);
+            this.buttonXTestCutPosition.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.buttonXTestCutPosition.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonXTestCutPosition.Location = new System.Drawing.Point(627, 166);
+            this.buttonXTestCutPosition.Name = "buttonXTestCutPosition";
+            this.buttonXTestCutPosition.Size = new System.Drawing.Size(75, 23);
+            this.buttonXTestCutPosition.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.buttonXTestCutPosition.TabIndex = 91;
+            this.buttonXTestCutPosition.Text = "Test";
+            this.buttonXTestCutPosition.Click += new System.EventHandler(this.buttonXTestCutPosition_Click);
             // 
             // labelX1
             // 
@@ -625,7 +625,7 @@ namespace ValroVo
         private System.Windows.Forms.RadioButton radioButtonPresent;
         private System.Windows.Forms.RadioButton radioButtonDoNotPresent;
         private DevComponents.DotNetBar.PanelEx panelEx2;
-        private DevComponents.DotNetBar.ButtonX buttonXTestCutPositon;
+        private DevComponents.DotNetBar.ButtonX buttonXTestCutPosition;
         private DevComponents.DotNetBar.ButtonX buttonXSetCutPosition;
         private DevComponents.DotNetBar.LabelX labelX1;
         private DevComponents.Editors.IntegerInput integerInputCutPosition;

@@ -135,13 +135,13 @@ namespace ValroVo
                 string queue = printJob.Properties["Name"].Value.ToString();
                 string[] temp = queue.Split(',');
                 string queueName = temp[0];
-                string printerData = printJob.Properties["Document"].Value.ToString();
+                string document = printJob.Properties["Document"].Value.ToString();
 
                 // The third argument true makes the comparison case-insensitive, so "front desk"
                 // matches a configured "Front Desk".
                 if ((string.Compare(queueName, printerName, true) == 0))
                 {
-                    jobsQueue.Add(printerData);
+                    jobsQueue.Add(document);
                 }
             }
 
@@ -201,7 +201,7 @@ namespace ValroVo
 
             // The cut position buttons reuse the Set and Test keys of the alignment buttons.
             this.buttonXSetCutPosition.Text = this.myStringHandler.GetString("Set");
-            this.buttonXTestCutPositon.Text = this.myStringHandler.GetString("Test");
+            this.buttonXTestCutPosition.Text = this.myStringHandler.GetString("Test");
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace ValroVo
             printer1 = new LX900(Properties.Settings.Default.PrinterName, trace);
 
             this.Cursor = Cursors.WaitCursor;
-            this.buttonXTestCutPositon.Enabled = false;
+            this.buttonXTestCutPosition.Enabled = false;
 
             //Send Offset
             SetCutOffsetBeforeTest();
@@ -368,7 +368,7 @@ namespace ValroVo
             trace.Flush();
             printer1.FeedPaper();
 
-            this.buttonXTestCutPositon.Enabled = true;
+            this.buttonXTestCutPosition.Enabled = true;
             this.Cursor = Cursors.Default;
 
             UpdateOffsetValues();
@@ -542,7 +542,7 @@ namespace ValroVo
                 {
                     // The mode check and the unknown shortcut share one branch so the button
                     // update below runs in both cases; the dialog only appears for a real target.
-                    if ((myPrinter.TOFSensoMode == sensorTo) || (sensorTo == SensorMode.unknown))
+                    if ((myPrinter.TOFSensorMode == sensorTo) || (sensorTo == SensorMode.unknown))
                     {
                         if (sensorTo != SensorMode.unknown)
                         {
@@ -571,19 +571,19 @@ namespace ValroVo
                         // The buttons follow the mode the printer reports, not sensorTo; in the
                         // unknown case this is the printer's current mode, and a mode outside the
                         // three clears all buttons.
-                        if (myPrinter.TOFSensoMode == SensorMode.continuous)
+                        if (myPrinter.TOFSensorMode == SensorMode.continuous)
                         {
                             this.buttonXContinuous.Checked = true;
                             this.buttonXDieCut.Checked = false;
                             this.buttonXReflective.Checked = false;
                         }
-                        else if (myPrinter.TOFSensoMode == SensorMode.diecut)
+                        else if (myPrinter.TOFSensorMode == SensorMode.diecut)
                         {
                             this.buttonXContinuous.Checked = false;
                             this.buttonXDieCut.Checked = true;
                             this.buttonXReflective.Checked = false;
                         }
-                        else if (myPrinter.TOFSensoMode == SensorMode.reflective)
+                        else if (myPrinter.TOFSensorMode == SensorMode.reflective)
                         {
                             this.buttonXContinuous.Checked = false;
                             this.buttonXDieCut.Checked = false;
@@ -642,8 +642,8 @@ namespace ValroVo
             short Tear = 0;
 
             short TOFSetTo = 0;
-            short HorzMarginsetTo = 0;
-            short TeartSetTo = 0;
+            short HorzMarginSetTo = 0;
+            short TearSetTo = 0;
 
             if (myPrinter.Refresh(2, 200))
             {
@@ -651,7 +651,7 @@ namespace ValroVo
                 HorzMargin = myPrinter.HORZOffset;
                 Tear = myPrinter.PresentOffset;
                 double TOFd;
-                double HorgMarginD;
+                double HorzMarginD;
                 double TearD;
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Got Offsets TOF: " + TOF.ToString() +
@@ -663,25 +663,25 @@ namespace ValroVo
                 // millimetre is about 4.72 dots, so only values on that grid can be entered; for
                 // example 21 tenths gives 99.2, rounded to 99.
                 TOFd = (double)this.integerInputTOFOffset.Value / 254.0 * 1200.0;
-                HorgMarginD = (double)this.integerInputLeftMarginOffset.Value / 254.0 * 1200.0;
+                HorzMarginD = (double)this.integerInputLeftMarginOffset.Value / 254.0 * 1200.0;
                 TearD = (double)this.integerInputTearOffset.Value / 254.0 * 1200.0;
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Converte Offsets to 1200dpi" +
                                                                                                     " TOF: " + TOFd.ToString() +
-                                                                                                    " HORZ: " + HorgMarginD.ToString() +
+                                                                                                    " HORZ: " + HorzMarginD.ToString() +
                                                                                                     " Present: " + TearD.ToString());
                 trace.Flush();
 
                 // The short cast holds up to 32767 dots; a field of 6935 tenths gives 32764 dots
                 // and still fits, while 6936 gives 32769.
                 TOFSetTo = (short)(System.Math.Round(TOFd));
-                HorzMarginsetTo = (short)(System.Math.Round(HorgMarginD));
-                TeartSetTo = (short)(System.Math.Round(TearD));
+                HorzMarginSetTo = (short)(System.Math.Round(HorzMarginD));
+                TearSetTo = (short)(System.Math.Round(TearD));
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Update Values " +
                                                                                                     " TOF: " + TOFSetTo.ToString() +
-                                                                                                    " HORZ: " + HorzMarginsetTo.ToString() +
-                                                                                                    " Present: " + TeartSetTo.ToString());
+                                                                                                    " HORZ: " + HorzMarginSetTo.ToString() +
+                                                                                                    " Present: " + TearSetTo.ToString());
                 trace.Flush();
 
                 // Each offset is sent only when it differs from the printer's value, so unchanged
@@ -689,10 +689,10 @@ namespace ValroVo
                 // horizontal margin.
                 if (TOF != TOFSetTo)
                     myPrinter.SetOffset(OffsetType.TOF, TOFSetTo);
-                if (Tear != TeartSetTo)
-                    myPrinter.SetOffset(OffsetType.PRESENT, TeartSetTo);
-                if (HorzMargin != HorzMarginsetTo)
-                    myPrinter.SetOffset(OffsetType.HORZ, HorzMarginsetTo);
+                if (Tear != TearSetTo)
+                    myPrinter.SetOffset(OffsetType.PRESENT, TearSetTo);
+                if (HorzMargin != HorzMarginSetTo)
+                    myPrinter.SetOffset(OffsetType.HORZ, HorzMarginSetTo);
                 // The two-second pause comes before the first confirming refresh; after it, up to
                 // 11 polls follow, 500 ms apart.
                 Thread.Sleep(2000);
@@ -706,8 +706,8 @@ namespace ValroVo
                         // All three offsets must match in the same refresh; a partial match keeps
                         // polling.
                         if ((TOFSetTo == myPrinter.TOFOffset) &&
-                            (HorzMarginsetTo == myPrinter.HORZOffset) &&
-                            (TeartSetTo == myPrinter.PresentOffset))
+                            (HorzMarginSetTo == myPrinter.HORZOffset) &&
+                            (TearSetTo == myPrinter.PresentOffset))
                         {
                             return;
                         }
@@ -810,8 +810,8 @@ namespace ValroVo
             short Tear = 0;
 
             short TOFSetTo = 0;
-            short HorzMarginsetTo = 0;
-            short TeartSetTo = 0;
+            short HorzMarginSetTo = 0;
+            short TearSetTo = 0;
 
             trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Get Offsets");
             trace.Flush();
@@ -825,7 +825,7 @@ namespace ValroVo
                 Tear = myPrinter.PresentOffset;
 
                 double TOFd;
-                double HorgMarginD;
+                double HorzMarginD;
                 double TearD;
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Got Offsets TOF: " + TOF.ToString() +
@@ -836,31 +836,31 @@ namespace ValroVo
                 // For example a TOF field of 30 gives 30 / 254 * 1200 = 141.7, sent as 142 dots;
                 // reloading later shows 142 / 1200 * 254 = 30.06, rounded back to 30.
                 TOFd = (double)this.integerInputTOFOffset.Value / 254.0 * 1200.0;
-                HorgMarginD = (double)this.integerInputLeftMarginOffset.Value / 254.0 * 1200.0;
+                HorzMarginD = (double)this.integerInputLeftMarginOffset.Value / 254.0 * 1200.0;
                 TearD = (double)this.integerInputTearOffset.Value / 254.0 * 1200.0;
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Converte Offsets to 1200dpi" +
                                                                                                     " TOF: " + TOFd.ToString() +
-                                                                                                    " HORZ: " + HorgMarginD.ToString() +
+                                                                                                    " HORZ: " + HorzMarginD.ToString() +
                                                                                                     " Present: " + TearD.ToString());
                 trace.Flush();
 
                 TOFSetTo = (short)(System.Math.Round(TOFd));
-                HorzMarginsetTo = (short)(System.Math.Round(HorgMarginD));
-                TeartSetTo = (short)(System.Math.Round(TearD));
+                HorzMarginSetTo = (short)(System.Math.Round(HorzMarginD));
+                TearSetTo = (short)(System.Math.Round(TearD));
 
                 trace.TraceEvent(TraceEventType.Information, (int)EventsOut.Events.GENERIC, "OFFSETS: Update Values " +
                                                                                                     " TOF: " + TOFSetTo.ToString() +
-                                                                                                    " HORZ: " + HorzMarginsetTo.ToString() +
-                                                                                                    " Present: " + TeartSetTo.ToString());
+                                                                                                    " HORZ: " + HorzMarginSetTo.ToString() +
+                                                                                                    " Present: " + TearSetTo.ToString());
                 trace.Flush();
 
                 if (TOF != TOFSetTo)
                     myPrinter.SetOffset(OffsetType.TOF, TOFSetTo);
-                if (Tear != TeartSetTo)
-                    myPrinter.SetOffset(OffsetType.PRESENT, TeartSetTo);
-                if (HorzMargin != HorzMarginsetTo)
-                    myPrinter.SetOffset(OffsetType.HORZ, HorzMarginsetTo);
+                if (Tear != TearSetTo)
+                    myPrinter.SetOffset(OffsetType.PRESENT, TearSetTo);
+                if (HorzMargin != HorzMarginSetTo)
+                    myPrinter.SetOffset(OffsetType.HORZ, HorzMarginSetTo);
                 Thread.Sleep(2000);
                 int tries = 10;
 
@@ -870,8 +870,8 @@ namespace ValroVo
                     if (myPrinter.Refresh(2, 200))
                     {
                         if ((TOFSetTo == myPrinter.TOFOffset) &&
-                            (HorzMarginsetTo == myPrinter.HORZOffset) &&
-                            (TeartSetTo == myPrinter.PresentOffset))
+                            (HorzMarginSetTo == myPrinter.HORZOffset) &&
+                            (TearSetTo == myPrinter.PresentOffset))
                         {
                             // The cursor is reset before the reload and the dialog, so no wait
                             // cursor shows while the success message is up.
@@ -1039,7 +1039,7 @@ namespace ValroVo
                 this.integerInputCutPosition.Visible = true;
                 this.labelX1.Visible = true;
                 this.buttonXSetCutPosition.Visible = true;
-                this.buttonXTestCutPositon.Visible = true;
+                this.buttonXTestCutPosition.Visible = true;
 
                 this.buttonXPresentYes.Visible = false;
                 this.buttonXPresentNo.Visible = false;
@@ -1056,7 +1056,7 @@ namespace ValroVo
                 this.integerInputCutPosition.Visible = false;
                 this.labelX1.Visible = false;
                 this.buttonXSetCutPosition.Visible = false;
-                this.buttonXTestCutPositon.Visible = false;
+                this.buttonXTestCutPosition.Visible = false;
 
                 this.buttonXPresentYes.Visible = true;
                 this.buttonXPresentNo.Visible = true;

@@ -841,9 +841,9 @@ namespace ValroVo
                         for (i = 0; i < str.Length; i += 2)
                         {
                             sConv = str.Substring(i, 2);
-                            uint newi = Convert.ToUInt32(sConv, 16);
+                            uint charCode = Convert.ToUInt32(sConv, 16);
 
-                            sStringBack += (char)newi;
+                            sStringBack += (char)charCode;
                         }
                     }
 
@@ -917,7 +917,7 @@ namespace ValroVo
         /// whole control is disabled while the worker runs, and the completed handler re-enables
         /// it. If the refresh itself fails, the click does nothing.
         /// </summary>
-        private void buttonX1_Click(object sender, EventArgs e)
+        private void buttonXCalibrate_Click(object sender, EventArgs e)
         {
             if (myLX.Refresh(3, 50))
             {
@@ -930,8 +930,8 @@ namespace ValroVo
                 }
                 else
                 {
-                    FormMessage tmmMsg = new FormMessage(myStringHandler.GetString("Error"), "You must install RFID label stock to perform a calibration.", false, false, myStringHandler.GetString("Ok"), "");
-                    tmmMsg.ShowDialog();
+                    FormMessage newMsg = new FormMessage(myStringHandler.GetString("Error"), "You must install RFID label stock to perform a calibration.", false, false, myStringHandler.GetString("Ok"), "");
+                    newMsg.ShowDialog();
                     return;
                 }
             }
@@ -1331,7 +1331,7 @@ namespace ValroVo
         /// Creates the controls, places them, and wires every BackgroundWorker's DoWork,
         /// ProgressChanged and RunWorkerCompleted handlers, with progress reporting and
         /// cancellation turned on for each. The strength input is limited to 15..30, matching the
-        /// range the code checks elsewhere. The Calibrate button is wired to buttonX1_Click.
+        /// range the code checks elsewhere. The Calibrate button is wired to buttonXCalibrate_Click.
         /// </summary>
         private void InitializeComponent()
         {
@@ -1604,7 +1604,7 @@ namespace ValroVo
             this.buttonXCalibrate.Style = eDotNetBarStyle.StyleManagerControlled;
             this.buttonXCalibrate.TabIndex = 35;
             this.buttonXCalibrate.Text = "Calibrate RFID";
-            this.buttonXCalibrate.Click += new EventHandler(this.buttonX1_Click);
+            this.buttonXCalibrate.Click += new EventHandler(this.buttonXCalibrate_Click);
             // 
             // backgroundWorkerCalibrate
             // 

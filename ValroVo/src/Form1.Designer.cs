@@ -655,7 +655,7 @@ namespace ValroVo
            this.buttonXSmallMode.Name = "buttonXSmallMode";
            this.buttonXSmallMode.Size = new System.Drawing.Size(38, 28);
            this.buttonXSmallMode.TabIndex = 76;
-           this.buttonXSmallMode.Click += new System.EventHandler(this.buttonX1_Click);
+           this.buttonXSmallMode.Click += new System.EventHandler(this.buttonXSmallMode_Click);
            // labelXStatus
            this.labelXStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                        | System.Windows.Forms.AnchorStyles.Right)));

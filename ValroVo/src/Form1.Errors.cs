@@ -329,8 +329,8 @@ namespace ValroVo
                     labelXErrorMsg.Text = myStringHandler.GetString("ErrorRFIDStandardMsg");
                 }
                 // Programming failures are gated by their own counter,
-                // errorCounterRFIDFailedPorgramming, against the same RFIDNumRejects limit.
-                if ((errorCounterRFIDFailedPorgramming < ValroVo.Properties.Settings.Default.RFIDNumRejects) &&
+                // errorCounterRFIDFailedProgramming, against the same RFIDNumRejects limit.
+                if ((errorCounterRFIDFailedProgramming < ValroVo.Properties.Settings.Default.RFIDNumRejects) &&
                     (!timerAutoRetry.Enabled))
                 {
                     trace.TraceEvent(TraceEventType.Information, 1, "RFIDNoTags Error Start AutoContinue Timer");

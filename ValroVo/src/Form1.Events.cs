@@ -829,12 +829,12 @@ namespace ValroVo
 
                 // A fresh QueueInfo is created each poll, so this loop never changes an object
                 // already handed to the progress handler.
-                QueueInfo prevQueueInfo = new QueueInfo(0,0,0);
+                QueueInfo newQueueInfo = new QueueInfo(0,0,0);
 
                 StringCollection queue = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
-                prevQueueInfo.totalCopies = queue.Count;
+                newQueueInfo.totalCopies = queue.Count;
                
-                backgroundWorkerWatchPrintQueue.ReportProgress(0, prevQueueInfo);
+                backgroundWorkerWatchPrintQueue.ReportProgress(0, newQueueInfo);
                 
                 Thread.Sleep(2000);
             }
@@ -889,9 +889,9 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerWatchPrintQueue_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            QueueInfo prevQueueInfo = (QueueInfo)e.UserState;
+            QueueInfo newQueueInfo = (QueueInfo)e.UserState;
 
-            if (prevQueueInfo.totalCopies == 0 && state != MainState.Idle)
+            if (newQueueInfo.totalCopies == 0 && state != MainState.Idle)
             {
                 // An emptied queue switches back to direct mode, which shows the offsets, cost and
                 // RFID tabs again.
@@ -907,18 +907,18 @@ namespace ValroVo
                 SetMainState(MainState.Idle, Errors.NoError);
             }
 
-            if (prevQueueInfo.totalCopies !=  currentQueueInfo.totalCopies)
+            if (newQueueInfo.totalCopies !=  currentQueueInfo.totalCopies)
             {
-                trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   QUEUE:  Setting curQ to new Q Count: " + currentQueueInfo.totalCopies.ToString() + " -> " + prevQueueInfo.totalCopies.ToString());
+                trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "   QUEUE:  Setting curQ to new Q Count: " + currentQueueInfo.totalCopies.ToString() + " -> " + newQueueInfo.totalCopies.ToString());
                 // The reported QueueInfo object itself becomes the stored one.
-                currentQueueInfo = prevQueueInfo;
+                currentQueueInfo = newQueueInfo;
                 this.UpdateStatus();
                 queueStaticBroughtToFront = false;
                 queueStaticCounter = 0;
             }
             else
             {
-                if (prevQueueInfo.totalCopies == currentQueueInfo.totalCopies && !queueStaticBroughtToFront)
+                if (newQueueInfo.totalCopies == currentQueueInfo.totalCopies && !queueStaticBroughtToFront)
                 {
                     // The counter is compared before it is incremented. With BringToFrontCounter
                     // at 5, the window moves forward on the seventh unchanged poll after a reset,
@@ -1019,7 +1019,7 @@ namespace ValroVo
         /// Toggles the window size: exactly 800 by 360 goes to small mode, and any other size
         /// returns to full size.
         /// </summary>
-        private void buttonX1_Click(object sender, EventArgs e)
+        private void buttonXSmallMode_Click(object sender, EventArgs e)
         {
             int height;
             if (Properties.Settings.Default.RFIDEnabled)

@@ -31,7 +31,7 @@ namespace ValroVo
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
-            System.Reflection.Assembly SampleControlTestAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            System.Reflection.Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
 
             // Resets per-session state before anything reads it: a fresh PrinterData, no ink
             // colour flagged in error, no error code and the quote marked valid.
@@ -347,8 +347,8 @@ namespace ValroVo
                         // Whether or not jobs are queued, both branches below show the same
                         // not-connected message and close the form. Only the trace text differs,
                         // so an unconnected printer always ends start-up here.
-                        StringCollection theArray = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
-						if (theArray.Count > 0)
+                        StringCollection printJobs = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
+						if (printJobs.Count > 0)
 						{
 							trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "  Found unconnected Printer and docs in queue continue..  " + Properties.Settings.Default.PrinterName);
 							trace.Flush();
@@ -391,7 +391,7 @@ namespace ValroVo
 			trace.Flush();
 
             // The collapse icon is read from an embedded manifest resource in this assembly.
-            this.buttonXSmallMode.Image = new Bitmap(SampleControlTestAssembly.GetManifestResourceStream("ValroVo.Bitmaps.Collapse Down.png"));
+            this.buttonXSmallMode.Image = new Bitmap(thisExe.GetManifestResourceStream("ValroVo.Bitmaps.Collapse Down.png"));
 
             if (!String.IsNullOrEmpty(ArgCommand))
 			{
@@ -458,8 +458,8 @@ namespace ValroVo
 
                 // With no command, jobs already in the queue mean a print is under way, so the
                 // state becomes Printing and messages go through the driver.
-                StringCollection theArray = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
-                if (theArray.Count > 0)
+                StringCollection printJobs = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
+                if (printJobs.Count > 0)
                 {
                     SetMainState(MainState.Printing, Errors.NoError);
                     SetMsgMode(MsgMode.ThroughDriver);

@@ -349,20 +349,20 @@ namespace ValroVo
 
 			if (errorIn == Errors.RFIDFailedProgramming)
 			{
-				if (errorCounterRFIDFailedPorgramming >= 3)
+				if (errorCounterRFIDFailedProgramming >= 3)
 				{
-					errorCounterRFIDFailedPorgramming = 3;
+					errorCounterRFIDFailedProgramming = 3;
 				}
 				else
 				{
-					errorCounterRFIDFailedPorgramming++;
+					errorCounterRFIDFailedProgramming++;
 				}
-				trace.TraceEvent(TraceEventType.Information, 1, "RFIDFailedProgramming error set counter to " + errorCounterRFIDFailedPorgramming.ToString());
+				trace.TraceEvent(TraceEventType.Information, 1, "RFIDFailedProgramming error set counter to " + errorCounterRFIDFailedProgramming.ToString());
 				trace.Flush();
 			}
 			else
 			{
-				errorCounterRFIDFailedPorgramming = 0;
+				errorCounterRFIDFailedProgramming = 0;
 			}
 
 			// From here on the code runs only on a change; the three tabs are made visible first,

@@ -119,7 +119,7 @@ namespace ValroVo
 		public bool quoteValid;
 		private int errorCounterRFIDNoTags;
 		private int errorCounterMultTags;
-		private int errorCounterRFIDFailedPorgramming;
+		private int errorCounterRFIDFailedProgramming;
 		public string ArgPrinterName;
 		public string ArgCommand;
 		public string ArgPrintFile;

@@ -76,7 +76,7 @@ namespace ValroVo
         /// This runs on every way of closing, the title bar included, so a checked box is kept even
         /// on Cancel; the field is only ever set to true, so a reused instance keeps it.
         /// </summary>
-        private void FormMessage_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormPictMessage_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.checkBoxXDoNotShowAgain.Checked)
             {
@@ -210,7 +210,7 @@ namespace ValroVo
             this.Name = "FormPictMessage";
             this.Text = "FormMessage";
             this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMessage_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormPictMessage_FormClosing);
             this.ResumeLayout(false);
         }
     }

@@ -63,7 +63,7 @@ namespace ValroVo
         /// Builds a report file on the desktop from the printer's ToString2 output plus system
         /// details; the wait cursor is set but is not restored in this method.
         /// </summary>
-        private void buttonX1_Click(object sender, EventArgs e)
+        private void buttonXCreateReport_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
             // The handler is rooted at CommonApplicationData\PTI\Drivers and is used only for its
@@ -234,9 +234,9 @@ namespace ValroVo
         }
 
         /// <summary>
-        /// Lays out the controls and wires their events; Create Report calls buttonX1_Click and the
-        /// image-only buttonX2 runs the knowledge-base search. The texts set here are replaced by
-        /// UpdateStrings.
+        /// Lays out the controls and wires their events; Create Report calls
+        /// buttonXCreateReport_Click and the image-only buttonX2 runs the knowledge-base search.
+        /// The texts set here are replaced by UpdateStrings.
         /// </summary>
         private void InitializeComponent()
         {
@@ -278,7 +278,7 @@ namespace ValroVo
             this.buttonXCreateReport.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.buttonXCreateReport.TabIndex = 3;
             this.buttonXCreateReport.Text = "Create Report...";
-            this.buttonXCreateReport.Click += new EventHandler(this.buttonX1_Click);
+            this.buttonXCreateReport.Click += new EventHandler(this.buttonXCreateReport_Click);
             this.labelXPrinterInfo.BackgroundStyle.Class = "";
             this.labelXPrinterInfo.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.labelXPrinterInfo.Location = new Point(12, 12);

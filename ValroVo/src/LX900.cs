@@ -212,7 +212,7 @@ namespace ValroVo
         /// unknown is only the constructor value. Refresh always replaces it with one of the three
         /// other modes.
         /// </summary>
-        public SensorMode TOFSensoMode;
+        public SensorMode TOFSensorMode;
         public bool paperIn;
 
         #endregion
@@ -279,7 +279,7 @@ namespace ValroVo
             myPrinter = new PrintLabel();
             myPrinter.sPrinter = sName;
             trace = traceIn;
-            TOFSensoMode = SensorMode.unknown;
+            TOFSensorMode = SensorMode.unknown;
 
             fwVersion = "";
             picVersion = "";
@@ -1350,11 +1350,11 @@ namespace ValroVo
                                 // other value to diecut. This matches the 1, 2 and 0 that
                                 // SetSensorMode writes.
                                 if(statusBytes[90] == 1)
-                                    TOFSensoMode = SensorMode.reflective;
+                                    TOFSensorMode = SensorMode.reflective;
                                 else if(statusBytes[90] == 2)
-                                    TOFSensoMode = SensorMode.continuous;
+                                    TOFSensorMode = SensorMode.continuous;
                                 else
-                                    TOFSensoMode = SensorMode.diecut;
+                                    TOFSensorMode = SensorMode.diecut;
                                 // Only the exact value 1 means stock is loaded; any other value,
                                 // nonzero ones included, counts as not loaded.
                                 if( statusBytes[107] == 1)
@@ -1656,9 +1656,9 @@ namespace ValroVo
             string uiDLLFileName;
             string ripDLLFileName;
             string languageMonitorDLLFileName;
-            String openw = "?";
-            String printw = "?";
-            String langw = "?";
+            String uiVersion = "?";
+            String ripVersion = "?";
+            String languageMonitorVersion = "?";
 
             // The file names depend on the RFIDEnabled application setting, not on the RFIDEnabled
             // field of this class.
@@ -1679,15 +1679,15 @@ namespace ValroVo
             // show "?", even those already read.
             try
             {
-                openw = FileVersionInfo.GetVersionInfo(uiDLLFileName).ProductVersion;
-                printw = FileVersionInfo.GetVersionInfo(ripDLLFileName).ProductVersion;
-                langw = FileVersionInfo.GetVersionInfo(languageMonitorDLLFileName).ProductVersion;
+                uiVersion = FileVersionInfo.GetVersionInfo(uiDLLFileName).ProductVersion;
+                ripVersion = FileVersionInfo.GetVersionInfo(ripDLLFileName).ProductVersion;
+                languageMonitorVersion = FileVersionInfo.GetVersionInfo(languageMonitorDLLFileName).ProductVersion;
             }
             catch
             {
-                openw = "?";
-                printw = "?";
-                langw = "?";
+                uiVersion = "?";
+                ripVersion = "?";
+                languageMonitorVersion = "?";
             }
 
             // Makes up to four status reads with 300 ms between them. The result is ignored, so
@@ -1701,9 +1701,9 @@ namespace ValroVo
             // br line breaks. It needs a display that renders that markup.
             s += "<b>Color Label 900 Printer</b><br/>";
             s += "<span align=\"left\" width=\"10\"></span>Status Monitor Version: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + "<br/>";
-            s += "<span align=\"left\" width=\"10\"></span>Driver UI Version: " + openw + "<br/>";
-            s += "<span align=\"left\" width=\"10\"></span>Driver RIP Version: " + printw + "<br/>";
-            s += "<span align=\"left\" width=\"10\"></span>Driver Language Monitor Version: " + langw + "<br/>";
+            s += "<span align=\"left\" width=\"10\"></span>Driver UI Version: " + uiVersion + "<br/>";
+            s += "<span align=\"left\" width=\"10\"></span>Driver RIP Version: " + ripVersion + "<br/>";
+            s += "<span align=\"left\" width=\"10\"></span>Driver Language Monitor Version: " + languageMonitorVersion + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>FW Version: " + fwVersion + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Pic Version: " + picVersion + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>PGA Version: " + pgaVersion.ToString() + "<br/>";
@@ -1740,7 +1740,7 @@ namespace ValroVo
             s += "<span align=\"left\" width=\"10\"></span>TOF Position: " + TOFOffset + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Horizontal Position: " + HORZOffset + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Present Position: " + PresentOffset + "<br/>";
-            s += "<span align=\"left\" width=\"10\"></span>TOF Sensor Mode: " + TOFSensoMode + "<br/>";
+            s += "<span align=\"left\" width=\"10\"></span>TOF Sensor Mode: " + TOFSensorMode + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Label Width: " + labelWidth + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Label Height: " + labelHeight + "<br/>";
             s += "<span align=\"left\" width=\"10\"></span>Position At: " + paperFlag + "<br/>";
@@ -1791,20 +1791,20 @@ namespace ValroVo
                 languageMonitorDLLFileName = strDir.ToString() + "\\3\\PTLng900.dll";
             }
 
-            string openw;
-            string printw;
-            string langw;
+            string uiVersion;
+            string ripVersion;
+            string languageMonitorVersion;
             try
             {
-                openw = FileVersionInfo.GetVersionInfo(uiDLLFileName).ProductVersion;
-                printw = FileVersionInfo.GetVersionInfo(ripDLLFileName).ProductVersion;
-                langw = FileVersionInfo.GetVersionInfo(languageMonitorDLLFileName).ProductVersion;
+                uiVersion = FileVersionInfo.GetVersionInfo(uiDLLFileName).ProductVersion;
+                ripVersion = FileVersionInfo.GetVersionInfo(ripDLLFileName).ProductVersion;
+                languageMonitorVersion = FileVersionInfo.GetVersionInfo(languageMonitorDLLFileName).ProductVersion;
             }
             catch
             {
-                openw = "?";
-                printw = "?";
-                langw = "?";
+                uiVersion = "?";
+                ripVersion = "?";
+                languageMonitorVersion = "?";
             }
             string s = "";
             // The heading uses the PrinterName application setting, not the name this instance was
@@ -1812,9 +1812,9 @@ namespace ValroVo
             // print-head section.
             s += "Color Label 900 Printer (" + ValroVo.Properties.Settings.Default.PrinterName + ")\r\n";
             s += "   Status Monitor Version: " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + "\r\n";
-            s += "   Driver UI Version: " + openw + "\r\n";
-            s += "   Driver RIP Version: " + printw + "\r\n";
-            s += "   Driver Language Monitor Version: " + langw + "\r\n";
+            s += "   Driver UI Version: " + uiVersion + "\r\n";
+            s += "   Driver RIP Version: " + ripVersion + "\r\n";
+            s += "   Driver Language Monitor Version: " + languageMonitorVersion + "\r\n";
             s += "   FW Version: " + fwVersion + "\r\n";
             s += "   Pic Version: " + picVersion + "\r\n";
             s += "   PGA Version: " + pgaVersion + "\r\n";
@@ -1849,7 +1849,7 @@ namespace ValroVo
             s += "   TOF Position: " + TOFOffset + "\r\n";
             s += "   Horizontal Position: " + HORZOffset + "\r\n";
             s += "   Present Position: " + PresentOffset + "\r\n";
-            s += "   TOF Sensor Mode: " + TOFSensoMode + "\r\n";
+            s += "   TOF Sensor Mode: " + TOFSensorMode + "\r\n";
             s += "   Label Width: " + labelWidth + "\r\n";
             s += "   Label Height: " + labelHeight + "\r\n";
             if (paperIn)

@@ -58,15 +58,15 @@ namespace ValroVo
             var thread = new Thread(() => result = func());
 
             thread.Start();
-            bool foo = thread.Join(timeout);
+            bool finished = thread.Join(timeout);
 
-            if (!foo)
+            if (!finished)
             {
                 thread.Abort();
                 throw new TimeoutException();
             }
 
-            return foo;
+            return finished;
         }
         
         
@@ -610,14 +610,14 @@ namespace ValroVo
         {
             // The entry is a comma-separated line of label, reply length and the reply bytes as
             // spaced hex, such as "flash page 3,2,AB CD".
-            string entryLable = "flash page " + flashPageNumber.ToString();
-            byte[] flashPageOuput = getFlashPageData(handle, flashPageNumber);
-            int outputLength = flashPageOuput.Length;
+            string entryLabel = "flash page " + flashPageNumber.ToString();
+            byte[] flashPageOutput = getFlashPageData(handle, flashPageNumber);
+            int outputLength = flashPageOutput.Length;
             // BitConverter joins bytes with dashes, which are swapped for spaces so the whole
             // reply stays one field.
-            string outputString = System.BitConverter.ToString(flashPageOuput).Replace('-', ' ');
+            string outputString = System.BitConverter.ToString(flashPageOutput).Replace('-', ' ');
             
-            return  entryLable +  ',' +  outputLength.ToString()  + ',' + outputString;
+            return  entryLabel +  ',' +  outputLength.ToString()  + ',' + outputString;
         }
 
         /// <summary>
@@ -626,11 +626,11 @@ namespace ValroVo
         /// </summary>
         private static string getPrintHeadDataEntry(SafeFileHandle handle)
         {
-            string entryLable = "print head data";
+            string entryLabel = "print head data";
             byte[] printHeadData = sendCommandAndGetRawOutput(handle, "A5000750E08F20030100");
             int outputLength = printHeadData.Length;
             string outputString = System.BitConverter.ToString(printHeadData).Replace('-', ' ');
-            return entryLable + ',' + outputLength.ToString() + ',' + outputString;
+            return entryLabel + ',' + outputLength.ToString() + ',' + outputString;
         }
 
         /// <summary>
@@ -638,11 +638,11 @@ namespace ValroVo
         /// </summary>
         private static string getStatusDataEntry(SafeFileHandle handle)
         {
-            string entryLable = "status data";
+            string entryLabel = "status data";
             byte[] statusData = sendCommandAndGetRawOutput(handle, "A5000440200000");
             int outputLength = statusData.Length;
             string outputString = System.BitConverter.ToString(statusData).Replace('-', ' ');
-            return entryLable + ',' + outputLength.ToString() + ',' + outputString;
+            return entryLabel + ',' + outputLength.ToString() + ',' + outputString;
 
         }
 

@@ -63,9 +63,9 @@ namespace ValroVo
             {
                 try
                 {
-                    string svar = s.Substring(i, 1) + s.Substring(i + 1, 1);
-                    byte bvar = Convert.ToByte(svar, 16);
-                    retVal = retVal + (char)bvar;
+                    string hexPair = s.Substring(i, 1) + s.Substring(i + 1, 1);
+                    byte charByte = Convert.ToByte(hexPair, 16);
+                    retVal = retVal + (char)charByte;
                 }
                 catch
                 {

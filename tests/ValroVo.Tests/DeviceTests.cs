@@ -29,7 +29,7 @@ namespace ValroVo.Tests
             Assert.Equal(200000u, lx.yellowSpits);
             Assert.Equal(5, lx.yellowID);
             Assert.Equal(PaperFlag.AtPresent, lx.paperFlag);
-            Assert.Equal(SensorMode.reflective, lx.TOFSensoMode);
+            Assert.Equal(SensorMode.reflective, lx.TOFSensorMode);
             Assert.True(lx.alignNeeded && lx.paperIn);
             Assert.Equal("0001", lx.usbSerialNumber);
 
@@ -48,7 +48,7 @@ namespace ValroVo.Tests
             Assert.True(lx.SetOffset(OffsetType.RFID, 300));
             Assert.True(lx.SetMaintenanceMultiplierK(5));
             Assert.True(lx.Refresh(0, 0));
-            Assert.Equal(SensorMode.continuous, lx.TOFSensoMode);
+            Assert.Equal(SensorMode.continuous, lx.TOFSensorMode);
             Assert.Equal(PresentMode.CutEvery, lx.presentModeEnum);
             Assert.Equal(-5, lx.TOFOffset);
             Assert.Equal(300, lx.RFIDAntennaOffset);
