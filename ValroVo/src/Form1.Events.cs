@@ -278,22 +278,22 @@ namespace ValroVo
                         // A running spit count lower than the stored one is traced as a cartridge
                         // change and sets quoteValid to false. These checks also need the old
                         // stored values, so they must stay ahead of the assignments below.
-                        if (printerData.currentCyanSpits > (UInt32)Convert.ToUInt32(splits[4]))
+                        if (printerData.currentCyanSpits > Convert.ToUInt32(splits[4]))
                         {
                             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "@@@ Cyan Cart Changed in job " + printerData.currentCyanSpits.ToString() + " -> " + Convert.ToUInt32(splits[4]).ToString());
                             quoteValid = false;
                         }
-                        if (printerData.currentMagentaSpits > (UInt32)Convert.ToUInt32(splits[5]))
+                        if (printerData.currentMagentaSpits > Convert.ToUInt32(splits[5]))
                         {
                             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "@@@ Magenta Cart Changed in job " + printerData.currentMagentaSpits.ToString() + " -> " + Convert.ToUInt32(splits[5]).ToString());
                             quoteValid = false;
                         }
-                        if (printerData.currentYellowSpits > (UInt32)Convert.ToUInt32(splits[6]))
+                        if (printerData.currentYellowSpits > Convert.ToUInt32(splits[6]))
                         {
                             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "@@@ Yellow Cart Changed in job " + printerData.currentYellowSpits.ToString() + " -> " + Convert.ToUInt32(splits[6]).ToString());
                             quoteValid = false;
                         }
-                        if (printerData.currentBlackSpits > (UInt32)Convert.ToUInt32(splits[7]))
+                        if (printerData.currentBlackSpits > Convert.ToUInt32(splits[7]))
                         {
                             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "@@@ Black Cart Changed in job " + printerData.currentBlackSpits.ToString() + " -> " + Convert.ToUInt32(splits[7]).ToString());
                             quoteValid = false;
@@ -303,14 +303,14 @@ namespace ValroVo
 
                         // The new running and full counts become the baseline the next status
                         // message is compared against.
-                        printerData.currentCyanSpits = (UInt32)Convert.ToUInt32(splits[4]);
-                        printerData.currentMagentaSpits = (UInt32)Convert.ToUInt32(splits[5]);
-                        printerData.currentYellowSpits = (UInt32)Convert.ToUInt32(splits[6]);
-                        printerData.currentBlackSpits = (UInt32)Convert.ToUInt32(splits[7]);
-                        printerData.fullCyanSpits = (UInt32)Convert.ToUInt32(splits[8]);
-                        printerData.fullMagentaSpits = (UInt32)Convert.ToUInt32(splits[9]);
-                        printerData.fullYellowSpits = (UInt32)Convert.ToUInt32(splits[10]);
-                        printerData.fullBlackSpits = (UInt32)Convert.ToUInt32(splits[11]);
+                        printerData.currentCyanSpits = Convert.ToUInt32(splits[4]);
+                        printerData.currentMagentaSpits = Convert.ToUInt32(splits[5]);
+                        printerData.currentYellowSpits = Convert.ToUInt32(splits[6]);
+                        printerData.currentBlackSpits = Convert.ToUInt32(splits[7]);
+                        printerData.fullCyanSpits = Convert.ToUInt32(splits[8]);
+                        printerData.fullMagentaSpits = Convert.ToUInt32(splits[9]);
+                        printerData.fullYellowSpits = Convert.ToUInt32(splits[10]);
+                        printerData.fullBlackSpits = Convert.ToUInt32(splits[11]);
                         printerData.CyanType = 11;
                         printerData.MagentaType = 11;
                         printerData.YellowType = 11;

@@ -69,7 +69,7 @@ namespace ValroVo
 
             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "--------------------------------------------------------");
             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "--------------------------------------------------------");
-            trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "-----------   Starting ValroVo " + Application.ProductVersion.ToString() + "   ---------------");
+            trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "-----------   Starting ValroVo " + Application.ProductVersion + "   ---------------");
             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "--------------------------------------------------------");
             trace.TraceEvent(System.Diagnostics.TraceEventType.Information, 1, "--------------------------------------------------------");
             // Logs the raw command-line values, which decide both the printer search branch and

@@ -1033,7 +1033,7 @@ namespace ValroVo
             try
             {
                 byte[] bData = { 0x1B, 0x2A, 0x6D, 6, 0xA4, 32, 0, 0 };
-                bData[6] = (byte)value;
+                bData[6] = value;
                 // The sum is computed as an int, and ~ complements all 32 bits. The byte cast
                 // keeps only the low 8 bits, so the result is the same as 0xFF minus the low byte
                 // of the sum.
@@ -1560,7 +1560,7 @@ namespace ValroVo
         private bool ParsePrintHeadData(byte[] printHeadBytes) 
         { 
             trace.TraceEvent(TraceEventType.Information, 1, "ParsePrintHeadData called");
-            byte[] installDateBytes =  PrintHeadCommunication.getSectionOfByteArray(printHeadBytes, (uint)124, (uint)128);
+            byte[] installDateBytes =  PrintHeadCommunication.getSectionOfByteArray(printHeadBytes, 124, 128);
             // Only the first four bytes of the extracted section are read, so the value ranges
             // from 0 to 4294967295 and the greater-than-zero test separates "no date" from every
             // real time.

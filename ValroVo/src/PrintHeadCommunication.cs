@@ -521,9 +521,9 @@ namespace ValroVo
                 // Two fixed commands are sent in turn and their replies discarded. Each goes
                 // through the echo and length checks, so a failure in either throws IOException.
                 string command1 = "A5000750E08100020415";
-                sendCommandAndReadOutPut(handle, command1, (byte) 0x0c);
+                sendCommandAndReadOutPut(handle, command1, 0x0c);
                 string command2 = "A5000750E08100020456";
-                sendCommandAndReadOutPut(handle, command2, (byte) 0x0c);
+                sendCommandAndReadOutPut(handle, command2, 0x0c);
             }
                 //M600 Select serial, M600 Premier+ serial, M300 Select serial, M300 Premier+ serial 
             else if (pid == "0016" || pid == "0012" || pid == "0008") { 

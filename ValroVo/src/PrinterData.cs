@@ -136,10 +136,10 @@ namespace ValroVo {
         // Per-page share of the usable ink in the last job: 9,000 spits out of 900,000 usable over
         // 3 pages gives 1 / 3, about 0.33. With totalPagesInLastJob still 0 this comes out as NaN
         // or infinity, not an exception.
-        lastPrintCyanPercentModified = (((lastPrintCyanSpits / (double)denomCyan) * 100) / totalPagesInLastJob);
-        lastPrintMagentaPercentModified = (((lastPrintMagentaSpits / (double)denomMagenta) * 100) / totalPagesInLastJob);
-        lastPrintYellowPercentModified = (((lastPrintYellowSpits / (double)denomYellow) * 100) / totalPagesInLastJob);
-        lastPrintBlackPercentModified = (((lastPrintBlackSpits / (double)denomBlack) * 100) / totalPagesInLastJob);
+        lastPrintCyanPercentModified = (((lastPrintCyanSpits / denomCyan) * 100) / totalPagesInLastJob);
+        lastPrintMagentaPercentModified = (((lastPrintMagentaSpits / denomMagenta) * 100) / totalPagesInLastJob);
+        lastPrintYellowPercentModified = (((lastPrintYellowSpits / denomYellow) * 100) / totalPagesInLastJob);
+        lastPrintBlackPercentModified = (((lastPrintBlackSpits / denomBlack) * 100) / totalPagesInLastJob);
 
         // Same per-page figure, but after subtracting JobMaintenanceCMY (JobMaintenanceK for
         // black) and measured against the full count rather than the usable one: 12,000 spits,
