@@ -1127,9 +1127,6 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerVerifyAlignment_DoWork(object sender, DoWorkEventArgs e)
         {
-            PrintLabel myLabel = new PrintLabel();
-            myLabel.sPrinter = ValroVo.Properties.Settings.Default.PrinterName;
-
             LX900 tmpLX = new LX900(ValroVo.Properties.Settings.Default.PrinterName, trace);
             SensorMode tmpSensorMode = SensorMode.unknown;
             PresentMode tmpPresentMode = PresentMode.NoPresent;
@@ -1285,9 +1282,7 @@ namespace ValroVo
             // the configured printer. There is no time limit.
             while (true)
             {
-                QueueInfo myInfo = new QueueInfo(0, 0, 0L);
                 StringCollection myJobs = CtrlInk.GetPrintJobsCollection(ValroVo.Properties.Settings.Default.PrinterName);
-                myInfo.totalCopies = myJobs.Count;
 
                 if (myJobs.Count == 0)
                     break;
@@ -1486,8 +1481,6 @@ namespace ValroVo
         /// </summary>
         private void buttonXFWD_Click(object sender, EventArgs e)
         {
-            PrintLabel myLabel = new PrintLabel();
-
             if (currentState == State.Align1)
             {
                 trace.TraceEvent(TraceEventType.Information, 1, "CARTS_FWD: Moving from align1 to align2");
@@ -1630,9 +1623,6 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerCleanVerify_DoWork(object sender, DoWorkEventArgs e)
         {
-            PrintLabel myLabel = new PrintLabel();
-            myLabel.sPrinter = ValroVo.Properties.Settings.Default.PrinterName;
-
             LX900 tmpLX = new LX900(ValroVo.Properties.Settings.Default.PrinterName, trace);
             int nDonePurgingCounter = 0;
             bool printResult = true;
@@ -1815,9 +1805,7 @@ namespace ValroVo
             while (true)
             {
 
-                QueueInfo myInfo = new QueueInfo(0, 0, 0L);
                 StringCollection myJobs = CtrlInk.GetPrintJobsCollection(ValroVo.Properties.Settings.Default.PrinterName);
-                myInfo.totalCopies = myJobs.Count;
 
                 if (myJobs.Count == 0)
                     break;
@@ -1984,9 +1972,7 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerWaitForIdle_DoWork(object sender, DoWorkEventArgs e)
         {
-            PrintLabel myLabel = new PrintLabel();
             int nIdleCounter = 0;
-            myLabel.sPrinter = ValroVo.Properties.Settings.Default.PrinterName;
             trace.TraceEvent(TraceEventType.Information, 1, "CARTS_VERIDLE: Wait 12s and then start checking");
             trace.Flush();
             System.Threading.Thread.Sleep(15000);

@@ -264,12 +264,9 @@ namespace ValroVo
                 int waits = 30;
                 while (true)
                 {
-                    QueueInfo qi = new QueueInfo(0, 0, 0);
                     // Each pass runs a new WMI query; the loop leaves when no job for this printer
                     // remains, polling once per second, or after about 30 seconds.
                     StringCollection printJobs = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);
-
-                    qi.totalCopies = printJobs.Count;
 
                     if (printJobs.Count == 0 || waits-- <= 0)
                         break;
@@ -354,7 +351,7 @@ namespace ValroVo
         /// </summary>
         private void buttonXTestCutPosition_Click(object sender, EventArgs e)
         {
-            string filePath = Application.StartupPath + "\\" + Properties.Settings.Default.testOffsetsPrint; ;
+            string filePath = Application.StartupPath + "\\" + Properties.Settings.Default.testOffsetsPrint;
             LX900 printer1;
 
             printer1 = new LX900(Properties.Settings.Default.PrinterName, trace);
@@ -1297,7 +1294,6 @@ namespace ValroVo
                 {
                     //DISPLAY ERROR
                     this.Cursor = Cursors.Default;
-                    this.Cursor = Cursors.Default;
                     FormMessage fmsg = new FormMessage(myStringHandler.GetString("Error"),
                                                             myStringHandler.GetString("ErrorSettingPresent"),
                                                             false, false, myStringHandler.GetString("Ok"),
@@ -1364,7 +1360,6 @@ namespace ValroVo
                 if (tries-- <= 0)
                 {
                     //DISPLAY ERROR
-                    this.Cursor = Cursors.Default;
                     this.Cursor = Cursors.Default;
                     FormMessage fmsg = new FormMessage(myStringHandler.GetString("Error"),
                                                             myStringHandler.GetString("ErrorSettingPresent"),

@@ -355,10 +355,6 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int count = 0;
-
-            count++;
-
             ArrayList readTags = (ArrayList)e.UserState;
 
             bool fTagFound = false;
@@ -678,10 +674,6 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerBatchRun_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int count = 0;
-
-            count++;
-
             ArrayList readTags = (ArrayList)e.UserState;
 
             if (readTags.Count == 0)
@@ -873,10 +865,6 @@ namespace ValroVo
         /// </summary>
         private void backgroundWorkerWriteTest_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int count = 0;
-
-            count++;
-
             string sTag = (string)e.UserState;
             WriteTestAttempts++;
             if (e.ProgressPercentage == 1)
@@ -1281,7 +1269,7 @@ namespace ValroVo
         /// </summary>
         private void EnableAll(bool fEnable)
         {
-            buttonXBatchReading.Enabled = fEnable; ;
+            buttonXBatchReading.Enabled = fEnable;
             buttonXStartReading.Enabled = fEnable;
             buttonXStartWriteTest.Enabled = fEnable;
 

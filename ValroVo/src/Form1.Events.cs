@@ -783,7 +783,6 @@ namespace ValroVo
         /// </summary>
         public static bool IsPrinterOffline(string printerName)
         {
-            StringCollection retVal = new StringCollection();
             string query = "SELECT * FROM Win32_Printer";
             ManagementObjectSearcher moSearch = new ManagementObjectSearcher(query);
 

@@ -215,7 +215,6 @@ namespace ValroVo
 
 				// Create the desired scope from the connection info
 				ManagementScope scope = new ManagementScope(@"\\" + Environment.MachineName, connection);
-				query = new ObjectQuery("select * from Win32_Printer");
 
 				bool foundConnectedPrinter = false;
 
@@ -342,8 +341,6 @@ namespace ValroVo
 							return;
 						}
 
-						QueueInfo theQueueInfo = new QueueInfo(0, 0, 0);
-
                         // Whether or not jobs are queued, both branches below show the same
                         // not-connected message and close the form. Only the trace text differs,
                         // so an unconnected printer always ends start-up here.
@@ -454,8 +451,6 @@ namespace ValroVo
                 trace.Flush();
 
                 //check to see if it is printing before continuing on
-                QueueInfo theQueueInfo = new QueueInfo(0, 0, 0);
-
                 // With no command, jobs already in the queue mean a print is under way, so the
                 // state becomes Printing and messages go through the driver.
                 StringCollection printJobs = GetPrintJobsCollection(Properties.Settings.Default.PrinterName);

@@ -122,7 +122,7 @@ namespace ValroVo
             // The whole sequence runs on the UI thread and blocks until the printer reaches a
             // final state. fReady becomes false when an error or a failed read ends the first
             // feed, and that skips the move to the RFID position.
-            bool fReady = true; ;
+            bool fReady = true;
 
             myLX.Refresh(1, 10);
             if (myLX.paperFlag != PaperFlag.AtTOF && myLX.paperFlag != PaperFlag.AtPresent)

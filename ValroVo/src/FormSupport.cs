@@ -206,7 +206,6 @@ namespace ValroVo
             // shows the printer's latest values.
             this.myPrinter.Refresh(1, 200);
             this.myPrinter.GetPrintHeadAccumulatedData(2);
-            new DevComponents.DotNetBar.MessageBoxEx();
             // MessageBoxTextColor is static, so this color also applies to every later
             // MessageBoxEx in the application.
             DevComponents.DotNetBar.MessageBoxEx.MessageBoxTextColor = Color.Black;

@@ -1651,7 +1651,6 @@ namespace ValroVo
             StringBuilder strDir = new StringBuilder(1024);
             Int32 dwDirectorySize = 0;
             GetPrinterDriverDirectory(null, null, 1, strDir, 1024, ref dwDirectorySize);
-            String tempst = strDir.ToString();
             
             string uiDLLFileName;
             string ripDLLFileName;
@@ -1773,7 +1772,6 @@ namespace ValroVo
             StringBuilder strDir = new StringBuilder(1024);
             Int32 dwDirectorySize = 0;
             GetPrinterDriverDirectory(null, null, 1, strDir, 1024, ref dwDirectorySize);
-            string temp = strDir.ToString();
             string uiDLLFileName;
             string ripDLLFileName;
             string languageMonitorDLLFileName;

@@ -125,7 +125,7 @@ namespace ValroVo
                             nBytes = 4;
 
                         Constants.SP_DEVICE_INTERFACE_DETAIL_DATA detailDataBuffer1 = new Constants.SP_DEVICE_INTERFACE_DETAIL_DATA();
-                        detailDataBuffer1.cbSize = nBytes + System.Runtime.InteropServices.Marshal.SystemDefaultCharSize; ;
+                        detailDataBuffer1.cbSize = nBytes + System.Runtime.InteropServices.Marshal.SystemDefaultCharSize;
 
                         uint requiredSize = 0;
                         // The first detail call passes a size of 12 only to learn requiredSize,
@@ -520,10 +520,8 @@ namespace ValroVo
             if (pid == "0026" || pid == "0022" || pid == "0027") {
                 // Two fixed commands are sent in turn and their replies discarded. Each goes
                 // through the echo and length checks, so a failure in either throws IOException.
-                string command1 = "A5000750E08100020415";
-                sendCommandAndReadOutPut(handle, command1, 0x0c);
-                string command2 = "A5000750E08100020456";
-                sendCommandAndReadOutPut(handle, command2, 0x0c);
+                sendCommandAndReadOutPut(handle, "A5000750E08100020415", 0x0c);
+                sendCommandAndReadOutPut(handle, "A5000750E08100020456", 0x0c);
             }
                 //M600 Select serial, M600 Premier+ serial, M300 Select serial, M300 Premier+ serial 
             else if (pid == "0016" || pid == "0012" || pid == "0008") { 

@@ -17,7 +17,7 @@ using System.Drawing.Printing;
 
 namespace ValroVo {
     class PrintLabel {
-        #region declaraions
+        #region declarations
 
         /// <summary>
         /// Structure and API declarations:
@@ -119,11 +119,9 @@ namespace ValroVo {
         /// <param name="dwBytes">Bytes returned from the printer</param>
         /// <param name="sKey">Key value N</param>
         public bool ReadBytesFromPrinter(string szPrinterName, byte[] bytes, Int32 dwCount, ref Int32 dwBytes, string sKey) {
-            IntPtr pBytes = new System.IntPtr(0);
             bool success = false;
             IntPtr hPrinter = new IntPtr(0);
             int pType = 0x3;
-            PrintLabel.DOCINFOA di = new PrintLabel.DOCINFOA();
             byte[] pSet = new byte[2];
             bool bSuccess = true;
 

@@ -23,9 +23,8 @@ namespace ValroVo
             {
                 sRet = resManager.GetString(sID);
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                String sErr = err.Message;
                 // An exception gives "Unknown" instead of being thrown; a missing key returns null
                 // from ResourceManager.
                 sRet = "Unknown";

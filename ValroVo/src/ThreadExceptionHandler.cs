@@ -47,7 +47,7 @@ namespace ValroVo
             string report = SettingsPath + "\\Crash_" + dt;
             CreateReport(report, errorMsg);
 
-            string errorTitle = "Application Error: Report saved to " + report; ;
+            string errorTitle = "Application Error: Report saved to " + report;
             MessageBox.Show(errorMsg, errorTitle, MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
