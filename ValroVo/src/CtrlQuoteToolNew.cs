@@ -10,7 +10,6 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using System.Windows;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;

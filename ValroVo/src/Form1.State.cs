@@ -289,7 +289,7 @@ namespace ValroVo
 			{
 				this.Show();
 				this.WindowState = FormWindowState.Normal;
-				ShowWindow(myProcesses[0].MainWindowHandle, 9);
+				ShowWindow(myProcesses[0].MainWindowHandle, SW_RESTORE);
 				SetForegroundWindow(myProcesses[0].MainWindowHandle);
 				MoveWindowToFront(true);
 			}

@@ -15,7 +15,6 @@ using System.IO;
 using System.Threading;
 using System.Collections.Generic;
 using Microsoft.Win32.SafeHandles;
-using System.Windows;
 
 namespace ValroVo
 {
@@ -35,15 +34,6 @@ namespace ValroVo
         /// directly with its result or passed to getConnectedDevices.
         /// </summary>
         private const string TORLAFEN_VID = "0f25";
-
-        /// <summary>
-        /// These private delegates hide System.Func inside this class, so the lambdas handed to
-        /// TryExecute are typed by them.
-        /// </summary>
-        private delegate TReturn Func<TReturn>();
-        private delegate TReturn Func<T1, TReturn>(T1 arg1);
-        
-        
 
         /// <summary>
         /// Runs func on a new thread and waits at most timeout milliseconds for it. On success it
